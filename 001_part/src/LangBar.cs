@@ -1,0 +1,60 @@
+using UnityEngine;
+using PreviewLabs;
+
+public class LangBar : TouchClass {
+
+	[Range(1,2)]
+	public int Lang;
+	public GameObject Aarrow1AR;
+	public GameObject Aarrow2EN;
+
+	/// <summary>
+	/// Stores this touch so OnTouchEnded acts only when the same touch ends.
+	/// </summary>
+	override public void OnTouchBeganTouch(){
+		switch (Lang) 
+		{
+		case 1:
+			this.touch2Watch = currTouch;
+			break;
+		case 2:
+			this.touch2Watch = currTouch;
+			break;
+		default:
+			break;
+		}
+	}
+	
+	override public void OnTouchEnded(){
+		switch (Lang) 
+		{
+		case 1:
+			if (currTouch == touch2Watch)
+			{
+				PlayerPrefs.SetInt("Lang",1);
+				// Flushed at once, because other scenes read Lang in Awake.
+				PlayerPrefs.Flush();
+				Aarrow1AR.SetActive(true);
+				Aarrow2EN.SetActive(false);
+			}
+			break;
+		case 2:
+			if (currTouch == touch2Watch)
+			{
+				PlayerPrefs.SetInt("Lang",2);
+				PlayerPrefs.Flush();
+				Aarrow2EN.SetActive(true);
+				Aarrow1AR.SetActive(false);
+				
+			}
+			break;
+		// Outside 1..2, English is saved without checking the touch.
+		default:
+			PlayerPrefs.SetInt("Lang",2);
+			PlayerPrefs.Flush();
+			Aarrow2EN.SetActive(true);
+			Aarrow1AR.SetActive(false);
+			break;
+		}
+	}
+}

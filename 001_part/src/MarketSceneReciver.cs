@@ -1,0 +1,53 @@
+using UnityEngine;
+using PreviewLabs;
+
+public class MarketSceneReciver : MonoBehaviour {
+
+	public GUIText _D_ollers_Display;
+
+	int Lang;
+	int _D_ollers; 
+	
+
+	public GameObject InterfaceArabic;
+	public GameObject InterFaceEnglish;
+	
+	void Awake(){		
+		Lang = PlayerPrefs.GetInt ("Lang");
+		// With no saved balance, the display keeps the text set in the scene.
+		if (PlayerPrefs.HasKey ("_D_ollers")) {
+			_D_ollers = PlayerPrefs.GetInt("_D_ollers");
+			_D_ollers_Display.text = _D_ollers.ToString();
+		}
+		// A Lang other than 1 or 2 activates neither interface.
+		if(Lang == 1){
+			InterfaceArabic.SetActive(true);
+		}
+		if(Lang == 2){
+			InterFaceEnglish.SetActive(true);
+		}	    
+	}
+	
+	public void AddCoins(){
+
+	}
+	
+	public void AddCoins2(){
+		
+	}
+	
+	public void AddCoins3(){
+		
+	}
+
+
+	public void OnApplicationQuit () {
+		PlayerPrefs.Flush (); // Save data
+	}
+	
+	void OnApplicationPause (){
+		PlayerPrefs.Flush ();
+	}
+
+
+}

@@ -1,0 +1,86 @@
+using UnityEngine;
+using PlayerPrefs = PreviewLabs.PlayerPrefs;
+
+
+/// <summary>
+/// Starts the background music chosen under "MusicCtrl", then loads the car selection scene.
+/// </summary>
+public class PlayGame : TouchClass 
+{
+
+    public override void OnTouchBeganTouch()
+    {
+        touch2Watch = currTouch;
+    }
+ //-------------------------------------------------------------
+public GameObject FahadMusic;
+public GameObject SalhMusic;
+public GameObject guitextureinterface;
+public GameObject loadinglogo;
+
+public AudioSource Music1;
+public AudioSource Music2;
+
+    public override void OnTouchEnded()
+    {
+         if (currTouch == touch2Watch)
+	    {
+
+
+
+             // "MusicCtrl" = 1 selects the first track and 2 the second. Any other stored value
+             // starts no music.
+             if (PlayerPrefs.HasKey("MusicCtrl"))
+             {
+                 int x = PlayerPrefs.GetInt("MusicCtrl");
+                 if (x == 1)
+                 {
+                     
+                     // The isPlaying check keeps a track that is already playing from being
+                     // started again when this scene is reopened.
+                     if (!Music1.isPlaying)
+                     {
+                         FahadMusic.SetActive(true);
+                         // The music object is kept alive across scene loads, so the track
+                         // continues into the Cars scene.
+                         DontDestroyOnLoad(FahadMusic);
+                     }
+
+
+
+                 }
+                 else if (x == 2)
+                 {
+                     if (!Music2.isPlaying)
+                     {
+                         SalhMusic.SetActive(true);
+                         DontDestroyOnLoad(SalhMusic);
+                     }
+
+                 }
+             }
+             else
+             {
+                 // With no stored choice, track 1 becomes the default and is saved. There is no
+                 // Flush here, so the default is only written to storage when a later Flush runs.
+                 PlayerPrefs.SetInt("MusicCtrl", 1);
+                 FahadMusic.SetActive(true);
+                 DontDestroyOnLoad(FahadMusic);
+             }
+
+
+           guitextureinterface.SetActive(false);
+           // The menu is hidden and the loading logo shown before the load, so the logo stays up
+           // while Cars loads.
+           loadinglogo.SetActive(true);
+            Application.LoadLevel("Cars");
+
+
+             
+
+
+        }
+    }
+
+
+}

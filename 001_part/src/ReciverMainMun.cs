@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class ReciverMainMun : MonoBehaviour {
+	
+	
+	public GameObject Arrow1;
+	public GameObject Arrow2;
+
+	/// <summary>
+	/// Shows the arrow that matches the saved language: 1 shows Arrow1, and any other value
+	/// (including a missing key read as 0) shows Arrow2.
+	/// </summary>
+	void Awake () {
+		
+		int IDlang= PreviewLabs.PlayerPrefs.GetInt("Lang");
+		switch(IDlang)
+		{
+		case 1:
+			Arrow1.SetActive(true);	
+			break;
+		case 2:
+			Arrow2.SetActive(true);	
+			break;
+		default :
+			Arrow2.SetActive(true);	
+			break;
+		}
+	}
+
+}
