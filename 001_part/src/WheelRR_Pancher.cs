@@ -1,8 +1,4 @@
 using UnityEngine;
-using RTLTMPro;
-using SimpleJSON;
-using RTLTMPro;
-using scg;
 
 public class WheelRR_Pancher : MonoBehaviour {
 
