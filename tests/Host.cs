@@ -3,6 +3,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 using PlayerPrefs = PreviewLabs.PlayerPrefs;
@@ -28,7 +32,11 @@ static class Host
         AudioSource.playedClips.Clear();
         Application.openedURL = null;
         buttons = 0;
+        File.Delete("PlayerPrefs.txt");
     }
+
+    // What the last Flush wrote, one "key\ttype\tvalue" line a value.
+    public static string Flushed() { return File.Exists("PlayerPrefs.txt") ? File.ReadAllText("PlayerPrefs.txt") : ""; }
 
     public static GameObject Obj(string name, bool active = true)
     {
@@ -89,6 +97,53 @@ static class Host
         Console.SetOut(log);
         try { action(); } finally { Console.SetOut(before); }
         return log.ToString();
+    }
+
+    // A server on loopback that answers every request with the given body (none: nothing listens).
+    public sealed class Server : IDisposable
+    {
+        readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        public readonly string Url;
+        public string LastRequest = "";
+
+        public Server(string body)
+        {
+            listener.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+            if (body == null) { listener.Stop(); return; }
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                        using (var client = listener.AcceptTcpClient())
+                        using (var stream = client.GetStream())
+                        {
+                            var buffer = new byte[65536];
+                            string request = "";
+                            int read;
+                            do request += Encoding.ASCII.GetString(buffer, 0, read = stream.Read(buffer, 0, buffer.Length));
+                            while (read > 0 && !Complete(request));
+                            LastRequest = request;
+                            var bytes = Encoding.UTF8.GetBytes(body);
+                            var head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + bytes.Length + "\r\nConnection: close\r\n\r\n");
+                            stream.Write(head, 0, head.Length);
+                            stream.Write(bytes, 0, bytes.Length);
+                        }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+        }
+
+        static bool Complete(string request)
+        {
+            int end = request.IndexOf("\r\n\r\n");
+            if (end < 0) return false;
+            var length = System.Text.RegularExpressions.Regex.Match(request, "Content-Length: (\\d+)");
+            return !length.Success || request.Length - end - 4 >= int.Parse(length.Groups[1].Value);
+        }
+
+        public void Dispose() { listener.Stop(); }
     }
 
     public static AudioClip Clip(string name) { return new AudioClip { name = name }; }
