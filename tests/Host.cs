@@ -51,12 +51,14 @@ static class Host
     }
 
     // A touch button on its own spot of the screen, with a GUITexture to hit.
-    public static T Button<T>(string name = null) where T : TouchClass
+    public static T Button<T>(string name = null) where T : TouchClass { return (T)Button(typeof(T), name); }
+
+    public static TouchClass Button(Type type, string name = null)
     {
-        var go = new GameObject(name ?? typeof(T).Name);
+        var go = new GameObject(name ?? type.Name);
         go.AddComponent<GUITexture>().pixelInset = new Rect(buttons % 12 * 60, buttons / 12 * 60, 50, 50);
         buttons++;
-        return go.AddComponent<T>();
+        return (TouchClass)go.AddComponent(type);
     }
 
     public static Vector2 On(Component button)

@@ -273,11 +273,11 @@ else//English language
                 case 2:
 					CarListtClass.CarsArray[2].SetActive(false);
 					CarListtClass.CarsArray[1].SetActive(true);
-                    // Unlike the Arabic branch, this case does not hide JndBoard, so in English
-                    // the board stays visible after stepping from car 2 to car 1.
                     Carinfo.text = "Toyota Land Cruiser 3 Door 2013";
                     PlayerPrefs.SetInt("Car", 1);
 					PlayerPrefs.Flush();
+                    // As in the Arabic branch, stepping from 2 to 1 hides the board that car 0 shows.
+                    JndBoard.SetActive(false);//Hide jnd board
 				i--;
                 break;
 				
