@@ -77,6 +77,7 @@ public class InputTextControl : MonoBehaviour
                 else
                 {
                     PlayerPrefs.SetInt("_D_ollers", 100000 + _Dollers);
+                    PlayerPrefs.SetInt("CopunUsed", 100);
                     PlayerPrefs.SetString("CopunUsedSTR", ss);
                     PlayerPrefs.Flush();
                     GuiTextCouponResult.text = "Yes";

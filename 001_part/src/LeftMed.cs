@@ -66,7 +66,7 @@ public class LeftMed : TouchClass
                         PreviewLabs.PlayerPrefs.Flush();
                         i--;
                         break;
-                    case 30:
+                    case 3:
                         MedalsListClass.MedallsArray[3].SetActive(false);
                         MedalsListClass.MedallsArray[2].SetActive(true);
                         Medinfo.text = RTL.GetText("500000 ميدالية", NumberFormat, true, 0);
@@ -103,7 +103,7 @@ public class LeftMed : TouchClass
                     PreviewLabs.PlayerPrefs.Flush();
                     i--;
                     break;
-                case 30:
+                case 3:
                     MedalsListClass.MedallsArray[3].SetActive(false);
                     MedalsListClass.MedallsArray[2].SetActive(true);
                     Medinfo.text = "Silver bundle 500,000 Medals";

@@ -105,8 +105,7 @@ if(Lang==1)
 					        StagesListClass.StageArray[4].SetActive(false);
 					        StagesListClass.StageArray[3].SetActive(true);
                             this.CloseIcon.SetActive(false);
-                            // Stages 2 and 3 use the same caption.
-                            Stageinfo.text = RTLService.RTL.GetText("نفود طويلة وصعبة , تحتاج 45000 ميدالية");
+                            Stageinfo.text = RTLService.RTL.GetText("الصحراء المظلمة");
                                PlayerPrefs.SetInt("Stage", 3);
                                PlayerPrefs.Flush();
                             i--;
@@ -168,7 +167,7 @@ else//English language
 					       StagesListClass.StageArray[4].SetActive(false);
 					       StagesListClass.StageArray[3].SetActive(true);
                            this.CloseIcon.SetActive(false);
-                           Stageinfo.text = "high sand dune try to climbing you need 45000 medals";
+                           Stageinfo.text = "Darkness desert";
                       
                         PlayerPrefs.SetInt("Stage", 3);
                         PlayerPrefs.Flush();
