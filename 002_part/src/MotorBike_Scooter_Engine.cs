@@ -71,7 +71,7 @@ public class MotorBike_Scooter_Engine : MonoBehaviour {
 	
 	
 		//=============================================================================
-		EngineRPM = ( FW.rpm + FW.rpm )/2 * 4;
+		EngineRPM = ( FW.rpm + BW.rpm )/2 * 4;
 		// Pitch is |EngineRPM / 3000| + 1, capped at 2, so it stays between 1 and 2. For example,
 		// EngineRPM 1500 gives 1.5.
 		audio.pitch = Mathf.Abs( EngineRPM / MaxEngineRPM )  + 1;
