@@ -37,8 +37,6 @@ namespace UnityEngine
         public Material material { get { return materials[0]; } set { materials[0] = value; } }
     }
 
-    public class MeshRenderer : Renderer { }
-
     public class SkinnedMeshRenderer : Renderer
     {
         public Transform[] bones = new Transform[0];
@@ -65,13 +63,13 @@ namespace UnityEngine
 
     public struct WheelFrictionCurve
     {
-        public float extremumSlip, extremumValue, asymptoteSlip, asymptoteValue, stiffness;
+        public float extremumValue;
     }
 
     public struct WheelHit
     {
         public Vector3 point;
-        public float sidewaysSlip, forwardSlip;
+        public float sidewaysSlip;
     }
 
     // What the physics would report (rpm, isGrounded, the ground hit) is set by the host.
