@@ -308,13 +308,7 @@ public class DriveThisCarTests
         drive.ButtonClick = Clip("click");
         drive.Scene = Obj("Scene");
         drive.loading = Obj("Loading", false);
-        drive.PopupIcons = Obj("Popup", false);
-        drive.MarketIconAR = Obj("MarketAR", false);
-        drive.MarketIconEN = Obj("MarketEN", false);
-        drive.CloseMarket = Obj("CloseMarket", false);
-        drive.Basket = Obj("Basket", false);
-        drive.BasketClose = Obj("BasketClose", false);
-        drive.TextInfo = Add<GUIText>();
+        BuyPopup(drive);
     }
 
     [Theory]
@@ -362,22 +356,12 @@ public class DriveThisCarTests
         PlayerPrefs.SetInt("_D_ollers", price - 1);
         Send("Start");
         Tap(drive);
-        Assert.True(drive.PopupIcons.activeSelf);
-        Assert.True(drive.MarketIconEN.activeSelf);
-        Assert.True(drive.CloseMarket.activeSelf);
-        Assert.False(drive.Basket.activeSelf);
-        Assert.StartsWith(":( You dont have enough medals", drive.TextInfo.text);
-        Assert.Equal(0, PlayerPrefs.GetInt("Come"));
+        ShowsMarket(drive, ":( You dont have enough medals");
 
         PlayerPrefs.SetInt("_D_ollers", price);
         Send("Start");
         Tap(drive);
-        Assert.True(drive.Basket.activeSelf);
-        Assert.True(drive.BasketClose.activeSelf);
-        Assert.False(drive.MarketIconEN.activeSelf);
-        Assert.False(drive.CloseMarket.activeSelf);
-        Assert.Equal("Do you want buy it click on basket", drive.TextInfo.text);
-        Assert.Equal("", Application.loadedLevelName);
+        ShowsBasket(drive);
 
         PlayerPrefs.SetInt("IsCar" + car + "_Buy", Bought);
         Tap(drive);

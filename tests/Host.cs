@@ -148,6 +148,34 @@ static class Host
         public void Dispose() { listener.Stop(); }
     }
 
+    // The buy popup that LoadLevelStage and LoadGameLevel hold under the same field names.
+    public static void BuyPopup(dynamic button)
+    {
+        button.PopupIcons = Obj("Popup", false);
+        button.MarketIconAR = Obj("MarketAR", false);
+        button.MarketIconEN = Obj("MarketEN", false);
+        button.CloseMarket = Obj("CloseMarket", false);
+        button.Basket = Obj("Basket", false);
+        button.BasketClose = Obj("BasketClose", false);
+        button.TextInfo = Add<GUIText>();
+    }
+
+    public static void ShowsMarket(dynamic button, string text)
+    {
+        Assert.Equal((true, true, true, false, false), ((bool)button.PopupIcons.activeSelf, (bool)button.MarketIconEN.activeSelf,
+            (bool)button.CloseMarket.activeSelf, (bool)button.Basket.activeSelf, (bool)button.BasketClose.activeSelf));
+        Assert.StartsWith(text, (string)button.TextInfo.text);
+        Assert.Equal(0, PlayerPrefs.GetInt("Come"));
+    }
+
+    public static void ShowsBasket(dynamic button)
+    {
+        Assert.Equal((true, true, false, false), ((bool)button.Basket.activeSelf, (bool)button.BasketClose.activeSelf,
+            (bool)button.MarketIconEN.activeSelf, (bool)button.CloseMarket.activeSelf));
+        Assert.Equal("Do you want buy it click on basket", (string)button.TextInfo.text);
+        Assert.Equal("", Application.loadedLevelName);
+    }
+
     public static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 
     public static bool Played(AudioClip clip) { return AudioSource.playedClips.Contains(clip); }

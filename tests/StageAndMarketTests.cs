@@ -90,13 +90,7 @@ public class StartStageTests
         go.MethodName2 = "ShowBanner";
         go.Scene = Obj("Scene");
         go.loading = Obj("Loading", false);
-        go.PopupIcons = Obj("Popup", false);
-        go.MarketIconAR = Obj("MarketAR", false);
-        go.MarketIconEN = Obj("MarketEN", false);
-        go.CloseMarket = Obj("CloseMarket", false);
-        go.Basket = Obj("Basket", false);
-        go.BasketClose = Obj("BasketClose", false);
-        go.TextInfo = Add<GUIText>();
+        BuyPopup(go);
     }
 
     [Theory]
@@ -126,19 +120,12 @@ public class StartStageTests
         PlayerPrefs.SetInt("_D_ollers", price - 1);
         Send("Start");
         Tap(go);
-        Assert.True(go.PopupIcons.activeSelf);
-        Assert.True(go.MarketIconEN.activeSelf);
-        Assert.False(go.Basket.activeSelf);
-        Assert.StartsWith(":( You dont have Enough medals", go.TextInfo.text);
-        Assert.Equal(0, PlayerPrefs.GetInt("Come"));
+        ShowsMarket(go, ":( You dont have Enough medals");
 
         PlayerPrefs.SetInt("_D_ollers", price);
         Send("Start");
         Tap(go);
-        Assert.True(go.Basket.activeSelf);
-        Assert.False(go.MarketIconEN.activeSelf);
-        Assert.Equal("Do you want buy it click on basket", go.TextInfo.text);
-        Assert.Equal("", Application.loadedLevelName);
+        ShowsBasket(go);
 
         PlayerPrefs.SetInt(flag, Bought);
         Tap(go);
