@@ -303,7 +303,7 @@ public class SettingsTests
     }
 
     [Fact]
-    public void EachClickOnTheMusicSwitchSwapsItsIcons()
+    public void EachClickOnTheMusicSwitchSwapsItsIconsAndHidesOrShowsTheTracks()
     {
         var music = Add<MusicControlOF_ON>();
         music.MusicON_OFF = 1;
@@ -320,6 +320,13 @@ public class SettingsTests
         music.gameObject.SendMessage("OnMouseDown");
         Assert.False(music.MusicON.activeSelf);
         Assert.True(music.MusicOFF.activeSelf);
+        Assert.True(fahad.activeSelf);
+        Assert.True(salah.activeSelf);
+
+        music.gameObject.SendMessage("OnMouseDown");
+        Assert.True(music.MusicON.activeSelf);
+        Assert.False(fahad.activeSelf);
+        Assert.False(salah.activeSelf);
     }
 
     [Fact]

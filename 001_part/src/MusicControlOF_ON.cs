@@ -8,6 +8,7 @@ public class MusicControlOF_ON : TouchClass {
 	public GameObject MusicON;
 	public GameObject MusicOFF;
 	[Range(1,2)]public int MusicON_OFF;
+	GameObject FahadMusic, SalahMusic; // found by the switching-off press, shown again by the next one
 
 
 	//터치 누르면 바뀜
@@ -46,13 +47,13 @@ public class MusicControlOF_ON : TouchClass {
 			MusicON_OFF++;
 
 			// Each music object is switched only when found by that name.
-			if(GameObject.Find("FahadMusic") != null)
+			if((FahadMusic = GameObject.Find("FahadMusic")) != null)
 			{
 				var musicControl1 = GameObject.Find("FahadMusic");
 				musicControl1.SetActive(false);
 			}
 			
-			if(GameObject.Find("SalahMusic") != null)
+			if((SalahMusic = GameObject.Find("SalahMusic")) != null)
 			{
 				var musicControl1 = GameObject.Find("SalahMusic");
 				musicControl1.SetActive(false);
@@ -68,15 +69,15 @@ public class MusicControlOF_ON : TouchClass {
 
 
 			MusicON_OFF--;
-			if(GameObject.Find("FahadMusic") != null)
+			if(FahadMusic != null)
 			{
-				var musicControl1 = GameObject.Find("FahadMusic");
+				var musicControl1 = FahadMusic;
 				musicControl1.SetActive(true);
 			}
 			
-			if(GameObject.Find("SalahMusic") != null)
+			if(SalahMusic != null)
 			{
-				var musicControl1 = GameObject.Find("SalahMusic");
+				var musicControl1 = SalahMusic;
 				musicControl1.SetActive(true);
 				
 			}
