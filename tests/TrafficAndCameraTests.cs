@@ -121,9 +121,18 @@ public class TrafficTests
     {
         Car(0);
         ai.gameObject.SendMessage("Update");
-        Ahead("lightDetectobj", 15);
+        var light = Thing("lightDetectobj", 0, 15).gameObject.AddComponent<StreetLights>();
+        light.lightStatus = "red";
+        front.gameObject.SendMessage("OnTriggerEnter", light.collider);
+        front.gameObject.SendMessage("Update");
+        ai.gameObject.SendMessage("Update");
         Assert.Equal("dontAvoidMe", ai.MainCarCollider.tag);
         Assert.Equal(2, ai.DetectedObstacles);
+
+        light.lightStatus = "green";
+        front.gameObject.SendMessage("Update");
+        ai.gameObject.SendMessage("Update");
+        Assert.Equal("AvoidMe", ai.MainCarCollider.tag);
 
         Car(0);
         Ahead("Car", 8, "dontAvoidMe");

@@ -127,6 +127,7 @@ public class AIComponent : MonoBehaviour
     public virtual IEnumerator AvoidMe()
     {
         yield return new WaitForSeconds(3F);
+        MainCarCollider.transform.tag = "AvoidMe";
     }
     
     public virtual void Main()
