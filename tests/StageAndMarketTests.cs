@@ -226,6 +226,7 @@ public class MarketTests
         next.ButtonClick = back.ButtonClick = Clip("click");
         next.ButtonClickEnd = back.ButtonClickEnd = Clip("end");
         next.Medinfo = back.Medinfo = Add<GUIText>();
+        back.NumberFormat = RTL.NumberFormat.ARB;
         Send("Start");
         string Caption(string text, RTL.NumberFormat format) { return lang == 1 ? RTL.GetText(text, format, true) : text; }
         void Shown(int bundle)
@@ -241,6 +242,7 @@ public class MarketTests
             Shown(bundle);
             Assert.Equal(Caption(right[bundle], RTL.NumberFormat.LATIN), next.Medinfo.text);
         }
+        if (lang == 1) Assert.Equal("ةيلاديم 1,000,000", next.Medinfo.text);
         AudioSource.playedClips.Clear();
         Tap(next);
         Shown(3);
@@ -251,8 +253,9 @@ public class MarketTests
         {
             Tap(back);
             Shown(bundle);
-            Assert.Equal(Caption(left[bundle], RTL.NumberFormat.ENGLISH), back.Medinfo.text);
+            Assert.Equal(Caption(left[bundle], RTL.NumberFormat.ARB), back.Medinfo.text);
         }
+        if (lang == 1) Assert.Equal("ةيلاديم ١٠,٠٠٠", back.Medinfo.text);
         Tap(back);
         Shown(0);
         Assert.True(Played(back.ButtonClickEnd));
