@@ -49,13 +49,13 @@ public class MusicControlOF_ON : TouchClass {
 			// Each music object is switched only when found by that name.
 			if((FahadMusic = GameObject.Find("FahadMusic")) != null)
 			{
-				var musicControl1 = GameObject.Find("FahadMusic");
+				var musicControl1 = FahadMusic;
 				musicControl1.SetActive(false);
 			}
 			
 			if((SalahMusic = GameObject.Find("SalahMusic")) != null)
 			{
-				var musicControl1 = GameObject.Find("SalahMusic");
+				var musicControl1 = SalahMusic;
 				musicControl1.SetActive(false);
 				
 			}
