@@ -178,7 +178,7 @@ public class GarageBrowsingTests
         right.ButtonClickEnd = left.ButtonClickEnd = Clip("end");
         right.Carinfo = left.Carinfo = Add<GUIText>();
         right.FreeMedalsAR = Obj("FreeMedalsAR", false);
-        right.FreeMedalsEN = Obj("FreeMedalsEN");
+        right.FreeMedalsEN = Obj("FreeMedalsEN", false);
         PlayerPrefs.SetInt("Car", 9);
         Send("Start");
     }
@@ -201,7 +201,7 @@ public class GarageBrowsingTests
         Assert.Equal(0, PlayerPrefs.GetInt("Car"));
         Assert.Equal(lang == 1 ? RTL.GetText(first, RTL.NumberFormat.Western, false) : first, right.Carinfo.text);
         Assert.Equal(lang == 1, right.FreeMedalsAR.activeSelf);
-        Assert.Equal(lang == 1, right.FreeMedalsEN.activeSelf);
+        Assert.Equal(lang == 2, right.FreeMedalsEN.activeSelf);
 
         Tap(right);
         Shown(1, false);
@@ -221,7 +221,7 @@ public class GarageBrowsingTests
         for (int i = 0; i < 18; i++) Tap(right);
         Shown(17, true);
         Assert.Equal(lang == 1 ? RTL.GetText(last, RTL.NumberFormat.Western, false) : last, right.Carinfo.text);
-        Assert.Equal(lang == 1, Played(right.ButtonClickEnd));
+        Assert.True(Played(right.ButtonClickEnd));
 
         for (int i = 0; i < 17; i++) Tap(left);
         Shown(0, true);

@@ -159,13 +159,19 @@ public class PlayWithMusicTests
     public PlayWithMusicTests()
     {
         NewScene();
-        play = Button<PlayGame>();
+        play = Menu();
+    }
+
+    static PlayGame Menu()
+    {
+        var play = Button<PlayGame>();
         play.FahadMusic = Obj("FahadMusic", false);
         play.SalhMusic = Obj("SalhMusic", false);
         play.Music1 = play.FahadMusic.AddComponent<AudioSource>();
         play.Music2 = play.SalhMusic.AddComponent<AudioSource>();
         play.guitextureinterface = Obj("Menu");
         play.loadinglogo = Obj("Loading", false);
+        return play;
     }
 
     [Fact]
@@ -201,6 +207,21 @@ public class PlayWithMusicTests
         play.Music2.Play();
         Tap(play);
         Assert.False(play.SalhMusic.activeSelf);
+    }
+
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    public void ATrackKeptPlayingFromAnEarlierVisitIsNotStartedAgain(int track)
+    {
+        PlayerPrefs.SetInt("MusicCtrl", track);
+        Tap(play);
+        (track == 1 ? play.Music1 : play.Music2).Play();
+        Application.LoadLevel("MainMeun");
+        var again = Menu();
+        Tap(again);
+        Assert.False((track == 1 ? again.FahadMusic : again.SalhMusic).activeSelf);
+        Assert.True((track == 1 ? play.FahadMusic : play.SalhMusic).activeSelf);
     }
 }
 
@@ -312,19 +333,19 @@ public class SettingsTests
         GameObject fahad = Obj("FahadMusic"), salah = Obj("SalahMusic");
 
         music.gameObject.SendMessage("OnMouseDown");
-        Assert.True(music.MusicON.activeSelf);
-        Assert.False(music.MusicOFF.activeSelf);
+        Assert.False(music.MusicON.activeSelf);
+        Assert.True(music.MusicOFF.activeSelf);
         Assert.False(fahad.activeSelf);
         Assert.False(salah.activeSelf);
 
         music.gameObject.SendMessage("OnMouseDown");
-        Assert.False(music.MusicON.activeSelf);
-        Assert.True(music.MusicOFF.activeSelf);
+        Assert.True(music.MusicON.activeSelf);
+        Assert.False(music.MusicOFF.activeSelf);
         Assert.True(fahad.activeSelf);
         Assert.True(salah.activeSelf);
 
         music.gameObject.SendMessage("OnMouseDown");
-        Assert.True(music.MusicON.activeSelf);
+        Assert.True(music.MusicOFF.activeSelf);
         Assert.False(fahad.activeSelf);
         Assert.False(salah.activeSelf);
     }

@@ -51,8 +51,9 @@ public class InputTextControl : MonoBehaviour
 
             var s = www.text.Trim();
             var h = www.text.Trim();
-            var ss = s.Substring(0, 11);
-            var hs = h.Substring(0, 7);
+            // A reply too short to hold a code matches no name.
+            var ss = s.Length < 11 ? null : s.Substring(0, 11);
+            var hs = h.Length < 7 ? null : h.Substring(0, 7);
 
             if (name == ss)
             {

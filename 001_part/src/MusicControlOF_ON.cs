@@ -41,8 +41,8 @@ public class MusicControlOF_ON : TouchClass {
 		// Each press flips MusicON_OFF between 1 and 2; any other value ignores the press.
 		if (MusicON_OFF == 1) {
 
-			MusicOFF.SetActive(false);
-			MusicON.SetActive(true);
+			MusicOFF.SetActive(true);
+			MusicON.SetActive(false);
 
 			MusicON_OFF++;
 
@@ -64,8 +64,8 @@ public class MusicControlOF_ON : TouchClass {
 
 		} else if(MusicON_OFF == 2)
 		{
-			MusicOFF.SetActive(true);
-			MusicON.SetActive(false);
+			MusicOFF.SetActive(false);
+			MusicON.SetActive(true);
 
 
 			MusicON_OFF--;

@@ -36,9 +36,11 @@ public AudioSource Music2;
                  if (x == 1)
                  {
                      
-                     // The isPlaying check keeps a track that is already playing from being
-                     // started again when this scene is reopened.
-                     if (!Music1.isPlaying)
+                     // The isPlaying check reads the copy kept alive from an earlier visit, when
+                     // there is one, so a track already playing is not started again when this
+                     // scene is reopened.
+                     GameObject kept = GameObject.Find(FahadMusic.name);
+                     if (!(kept != null ? kept.audio : Music1).isPlaying)
                      {
                          FahadMusic.SetActive(true);
                          // The music object is kept alive across scene loads, so the track
@@ -51,7 +53,8 @@ public AudioSource Music2;
                  }
                  else if (x == 2)
                  {
-                     if (!Music2.isPlaying)
+                     GameObject kept = GameObject.Find(SalhMusic.name);
+                     if (!(kept != null ? kept.audio : Music2).isPlaying)
                      {
                          SalhMusic.SetActive(true);
                          DontDestroyOnLoad(SalhMusic);

@@ -47,9 +47,9 @@ public class Right : TouchClass
 		else
 		{
 			Carinfo.text="Nissan Patrol 1992" ;	
-			// English mode hides the English free-medals object and leaves the Arabic one as the
+			// English mode shows the English free-medals object and leaves the Arabic one as the
 			// scene set it.
-			FreeMedalsEN.SetActive(false); 
+			FreeMedalsEN.SetActive(true); 
 		}
 	}
 	
@@ -284,14 +284,13 @@ public class Right : TouchClass
 		else
 		{
 			
-		// Here the increment comes before the bound check. A stored 17 becomes 18, and the whole
-		// switch is skipped.
+		// As in the Arabic branch, the bound is checked before the increment, so a stored 17
+		// becomes 18 and reaches the default case.
 		i=PlayerPrefs.GetInt("Car");
-		i++;
 		if(i<MaxCarrArray)
 		{
 			
-			
+			i++;
 			// Car 0 is cleared on every step, just as in the Arabic branch.
 			CarListtClass.CarsArray[0].SetActive(false);
 			switch (i)

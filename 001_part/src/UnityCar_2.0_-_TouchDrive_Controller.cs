@@ -88,6 +88,8 @@ public class UnityCar20_TouchDrivePro : CarController {
         // Converts speed from m/s to km/h and rounds it, so 10 m/s shows as 36.
         VehicleSpeed = Mathf.Round(rigidbody.velocity.magnitude * 3.6f);
         targetGear = drivetrain.gear;
+        // With no manager component there are no touch items to read, so the car gets no input.
+        if( touchDriveManagerComponent == null ) { steerInput = 0; return; }
         
         // Manager options overwrite the inspector fields on every call, but only for the Pro
         // manager with driving options enabled.
@@ -115,8 +117,8 @@ public class UnityCar20_TouchDrivePro : CarController {
             }
         } else {
             // With auto-throttle on, throttle stays full until the brake pad is pressed, and then
-            // brake replaces it, so the two are never both 1.
-            if( touchDriveManagerComponent.TouchItems[2] != null && !touchDriveManagerComponent.TouchItems[2].IsPressed ) {
+            // brake replaces it, so the two are never both 1. With no brake pad, throttle stays full.
+            if( touchDriveManagerComponent.TouchItems[2] == null || !touchDriveManagerComponent.TouchItems[2].IsPressed ) {
                 throttleInput = 1;
             } else {
                 brakeInput = 1;
@@ -197,7 +199,7 @@ public class UnityCar20_TouchDrivePro : CarController {
             touchDriveManagerComponent = TouchDriveManagerObject.GetComponent( typeof( iTDM ) ) as iTDM;
             // When the object was already assigned, the Pro flag follows EnableDrivingOptions
             // rather than which object was found.
-            useProTouchDrive = touchDriveManagerComponent.EnableDrivingOptions;
+            useProTouchDrive = touchDriveManagerComponent != null && touchDriveManagerComponent.EnableDrivingOptions;
         }
 
     }
