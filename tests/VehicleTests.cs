@@ -48,7 +48,7 @@ public class CarEngineTests
         Assert.Equal(22, car.ActualSteerAngle, 4);
         Assert.Equal(11, car.FRW.steerAngle, 4);
         Assert.Equal(0.2f, car.MFLW.transform.position.y, 4);
-        Assert.Equal(36, car.MFRW.transform.rotation.eulerAngles.x, 3);
+        Assert.Equal(0, car.MFRW.transform.rotation.eulerAngles.x, 3);
         Assert.Equal(11, car.MFRW.transform.rotation.eulerAngles.y, 3);
     }
 
@@ -100,6 +100,12 @@ public class CarEngineTests
         Touch(new Vector2(100, 100), TouchPhase.Ended);
         Touch(new Vector2(250, 100), TouchPhase.Stationary);
         Assert.Equal(2.5f, car.FRW.steerAngle);
+        for (int frame = 0; frame < 3; frame++) Touch(new Vector2(250, 100), TouchPhase.Stationary);
+        Touch(new Vector2(400, 100), TouchPhase.Moved);
+        Touch(new Vector2(400, 100), TouchPhase.Ended);
+        Assert.Equal(6, car.FLW.steerAngle);
+        for (int frame = 0; frame < 2; frame++) Touch(new Vector2(700, 100), TouchPhase.Stationary);
+        Assert.Equal(0, car.FRW.steerAngle);
 
         Touch(new Vector2(700, 100), TouchPhase.Stationary);
         Assert.Equal(30, car.FLW.motorTorque);
@@ -248,29 +254,32 @@ public class BikeTests
         Assert.Equal(0.04f, body.drag, 5);
         Assert.Equal(0.01f, ((GameObject)bike.BodyCollider).transform.localPosition.y, 4);
         float top = scooter ? 65 : 34, range = scooter ? 1 : 40 / 50f;
-        float steer = scooter ? 1 + (top / 1.6f - speed / 1.9f) * 0.5f : (1 + (top / 1.6f - speed / 1.9f) * range) * 0.5f;
+        float steer = (1 + (top / 1.6f - speed / 1.9f) * range) * 0.5f;
         Assert.Equal(steer, (float)bike.FW.steerAngle, 3);
         Assert.Equal(steer * wheelTurn, ((GameObject)bike.WheelSteer).transform.localEulerAngles.y, 3);
         Assert.Equal(-0.3f, ((GameObject)bike.MFW).transform.position.y, 4);
 
+        Input.axes["Horizontal"] = 0;
         Send("Update");
         Assert.Equal(lowered, ((GameObject)bike.BodyCollider).transform.localPosition.y, 4);
+        Assert.Equal(0, (float)bike.FW.steerAngle);
     }
 
     [Theory]
-    [InlineData(false, "q", -2.1f)]
-    [InlineData(false, "s", 3.2f)]
-    [InlineData(true, "q", -2.2f)]
-    [InlineData(true, "s", 2.2f)]
-    public void LeaningMovesTheCentreOfMassAtSpeed(bool scooter, string key, float z)
+    [InlineData(false, "q", -2.1f, 0)]
+    [InlineData(false, "s", 3.2f, 50)]
+    [InlineData(true, "q", -2.2f, 0)]
+    [InlineData(true, "s", 2.2f, 50)]
+    public void LeaningMovesTheCentreOfMassAtSpeedAndSBrakesTheFrontWheel(bool scooter, string key, float z, float brake)
     {
         var bike = Bike(scooter);
-        ((Rigidbody)bike.rigidbody).velocity = new Vector3(0, 0, 20);
+        ((Rigidbody)bike.rigidbody).velocity = new Vector3(0, 0, scooter ? 15 : 20);
         Send("Update");
         Input.held.Add(key);
         Input.down.Add(key);
         Send("Update");
         Assert.Equal(z, ((Rigidbody)bike.rigidbody).centerOfMass.z);
+        Assert.Equal(brake, (float)bike.FW.brakeTorque);
     }
 
     [Theory]

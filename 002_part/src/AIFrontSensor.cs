@@ -91,7 +91,7 @@ public class AIFrontSensor : MonoBehaviour
             if (streetLights.lightStatus != "red")
             {
                 // Once the light is not red, further contact with it is ignored.
-                Physics.IgnoreCollision(other.collider, collider);
+                Physics.IgnoreCollision(DetectedTrafficLights.collider, collider);
                 DetectedObj = null;
                 distanceToObstacle = 0;
                 DetectedObject = "zero obstacles";

@@ -36,6 +36,8 @@ public class Bike_Engine : MonoBehaviour
 
 	private float rValue;
 
+	private float rValueBW;
+
 	private float speedCalculator;
 
 	public Bike_Engine()
@@ -87,7 +89,7 @@ public class Bike_Engine : MonoBehaviour
 		}
 
 		// The front brake and the forward shift of the centre of mass apply only above half of
-		// maxFrontSpeed. Below that, the centre of mass is reset.
+		// maxFrontSpeed. Below that, the centre of mass is reset unless Q is held.
 		if (!(currentSpeed <= maxFrontSpeed / 2))
 		{
 			if (Input.GetKey("s"))
@@ -105,7 +107,7 @@ public class Bike_Engine : MonoBehaviour
 				CenterOfMass.z = 0;
 			}
 		}
-		else if (!(currentSpeed >= maxFrontSpeed / 2))
+		else if (!(currentSpeed >= maxFrontSpeed / 2) && !Input.GetKey("q"))
 		{
 			CenterOfMass.z = 0;
 		}
@@ -153,12 +155,13 @@ public class Bike_Engine : MonoBehaviour
 		currentSpeed = rigidbody.velocity.magnitude * speedCalculator;
 
 		// The limiter brakes the front wheel at 160 when going faster than maxFrontSpeed forward
-		// or faster than maxRearSpeed in reverse.
+		// or faster than maxRearSpeed in reverse, and below maxFrontSpeed releases it unless S
+		// holds the brake.
 		if ((!(currentSpeed <= maxFrontSpeed) && EngineRPM > 0) || (!(currentSpeed <= maxRearSpeed) && !(EngineRPM >= 0)))
 		{
 			FW.brakeTorque = 160f;
 		}
-		else if (!(currentSpeed >= maxFrontSpeed))
+		else if (!(currentSpeed >= maxFrontSpeed) && !Input.GetKey("s"))
 		{
 			FW.brakeTorque = 0;
 		}
@@ -237,8 +240,8 @@ public class Bike_Engine : MonoBehaviour
 		Vector3 FW_onWheel = FW.transform.TransformPoint(FW.center);
 
 		MFW.transform.rotation = FW.transform.rotation * Quaternion.Euler(rValue, FW.steerAngle, 0);
-		// rValue accumulates spin in degrees, since rpm*6 equals degrees per second. Both wheels
-		// add to it, so the two models share one spin angle.
+		// rValue accumulates the front wheel's spin in degrees, since rpm*6 equals degrees per
+		// second; rValueBW does the same for the back wheel.
 		rValue += FW.rpm * 6 * Time.deltaTime;
 
 		// The visual wheel sits on the ray hit point. With no hit, it drops to full suspension
@@ -254,8 +257,8 @@ public class Bike_Engine : MonoBehaviour
 
 		Vector3 BW_onWheel = BW.transform.TransformPoint(BW.center);
 
-		MBW.transform.rotation = BW.transform.rotation * Quaternion.Euler(rValue, BW.steerAngle, 0);
-		rValue += BW.rpm * 6 * Time.deltaTime;
+		MBW.transform.rotation = BW.transform.rotation * Quaternion.Euler(rValueBW, BW.steerAngle, 0);
+		rValueBW += BW.rpm * 6 * Time.deltaTime;
 
 		if (Physics.Raycast(BW_onWheel, -BW.transform.up, out RaycastHit, BW.suspensionDistance + BW.radius))
 		{

@@ -35,6 +35,7 @@ public class CarEngine : MonoBehaviour
 	float SteerRotate;
 	float LineX;
 	float rValue;
+	float rValueFR, rValueBL, rValueBR;
 	public void  Start (){ CenterOfMass.y = - 1.5F;}
 	public void  Update (){
 		bool cameraCheckilaklit = true;
@@ -267,16 +268,19 @@ public class CarEngine : MonoBehaviour
 					}
 					
 					
-					else if( Touch0 == "Ended" ) {
+					else if( Touch0 == "Ended" || Input.GetTouch(loopVariable).phase == TouchPhase.Ended ) {
+						// A steering touch that slid off its zone ends out here, and the wheels then
+						// return to the centre, 4 degrees a frame, stopping at 0.
+						Touch0 = "Ended";
 						if( SteerTouchTime > 0 )
 						{
-							SteerTouchTime-=(4.0F);
+							SteerTouchTime-=Mathf.Min( 4.0F, SteerTouchTime );
 							FLW.steerAngle = SteerTouchTime;
 							FRW.steerAngle = SteerTouchTime;
 						}
 						if( SteerTouchTime < 0 )
 						{
-							SteerTouchTime+=(4.0F);
+							SteerTouchTime+=Mathf.Min( 4.0F, -SteerTouchTime );
 							FLW.steerAngle = SteerTouchTime;
 							FRW.steerAngle = SteerTouchTime;
 						}
@@ -383,8 +387,7 @@ public class CarEngine : MonoBehaviour
 		FLWCenterPos = FLW.transform.TransformPoint( FLW.center );
 		
 		
-		// The same rValue spin angle is shared by all four wheel models and advanced after each
-		// one.
+		// Each wheel model has its own spin angle, advanced by its own wheel's rpm.
 		MFLW.transform.rotation = ( FLW.transform.rotation * Quaternion.Euler( rValue, FLW.steerAngle, ( 0 ) ) );
 		// rpm times 6 converts revolutions per minute into degrees per second. 60 rpm is 360
 		// degrees per second.
@@ -397,16 +400,16 @@ public class CarEngine : MonoBehaviour
 		FRWCenterPos = FRW.transform.TransformPoint( FRW.center );
 		
 		
-		MFRW.transform.rotation = ( FRW.transform.rotation * Quaternion.Euler( rValue, FRW.steerAngle, ( 0 ) ) );
-		rValue =( rValue + FRW.rpm * 6 * Time.deltaTime );
+		MFRW.transform.rotation = ( FRW.transform.rotation * Quaternion.Euler( rValueFR, FRW.steerAngle, ( 0 ) ) );
+		rValueFR =( rValueFR + FRW.rpm * 6 * Time.deltaTime );
 		if( Physics.Raycast( FRWCenterPos,- FRW.transform.up,out hit, FRW.suspensionDistance + FRW.radius ) )MFRW.transform.position = ( hit.point + FRW.transform.up * FRW.radius );
 		
 		else MFRW.transform.position = ( FRWCenterPos - FRW.transform.up * FRW.suspensionDistance );	
 		BLWCenterPos = BLW.transform.TransformPoint( BLW.center );
 		
 		
-		MBLW.transform.rotation = ( BLW.transform.rotation * Quaternion.Euler( rValue, BLW.steerAngle, ( 0 ) ) );
-		rValue =( rValue + BLW.rpm * 6 * Time.deltaTime );
+		MBLW.transform.rotation = ( BLW.transform.rotation * Quaternion.Euler( rValueBL, BLW.steerAngle, ( 0 ) ) );
+		rValueBL =( rValueBL + BLW.rpm * 6 * Time.deltaTime );
 		if( Physics.Raycast( BLWCenterPos,- BLW.transform.up,out hit, BLW.suspensionDistance + BLW.radius ) )MBLW.transform.position = ( hit.point + BLW.transform.up * BLW.radius );
 		
 		else MBLW.transform.position = ( BLWCenterPos - BLW.transform.up * BLW.suspensionDistance );
@@ -421,8 +424,8 @@ public class CarEngine : MonoBehaviour
 		BLWWheelShapePosition = BRW.transform.TransformPoint( BRW.center );
 		
 		
-		MBRW.transform.rotation = ( BRW.transform.rotation * Quaternion.Euler( rValue, BRW.steerAngle, ( 0 ) ) );
-		rValue =( rValue + BRW.rpm * 6 * Time.deltaTime );
+		MBRW.transform.rotation = ( BRW.transform.rotation * Quaternion.Euler( rValueBR, BRW.steerAngle, ( 0 ) ) );
+		rValueBR =( rValueBR + BRW.rpm * 6 * Time.deltaTime );
 		if( Physics.Raycast( BLWWheelShapePosition,- BRW.transform.up,out hit, BRW.suspensionDistance + BRW.radius ) )MBRW.transform.position = ( hit.point + BRW.transform.up * BRW.radius );
 		
 		else MBRW.transform.position = ( BLWWheelShapePosition - BRW.transform.up * BRW.suspensionDistance );

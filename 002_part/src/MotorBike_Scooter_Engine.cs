@@ -17,6 +17,7 @@ public class MotorBike_Scooter_Engine : MonoBehaviour {
 	private float EngineRPM;
 	
 	private float rValue;
+	private float rValueBW;
 	
 	public float maxSteerAngle;
 	public float steerAngle;
@@ -101,7 +102,7 @@ public class MotorBike_Scooter_Engine : MonoBehaviour {
 		if ( currentSpeed > MaxFrontSpeed / 2)
 		{
 			// This block runs after the Q block. Below half of max front speed its else branch
-			// resets z to 0, overriding Q, so Q only holds above half speed.
+			// resets z to 0 unless Q is held.
 			if (Input.GetKey("s")) // Is brake being pressed!
 			{
 				// Brake torque is the raw brakeProcentage value (50 for Normal).
@@ -115,7 +116,7 @@ public class MotorBike_Scooter_Engine : MonoBehaviour {
 				CenterOfMass.z = 0;
 			}
 		}
-		else if (currentSpeed < MaxFrontSpeed/2)
+		else if (currentSpeed < MaxFrontSpeed/2 && !Input.GetKey("q"))
 		{
 			CenterOfMass.z = 0;
 	 
@@ -160,7 +161,7 @@ public class MotorBike_Scooter_Engine : MonoBehaviour {
 	 // stop the speed
 		if ( currentSpeed > MaxFrontSpeed && EngineRPM > 0 || currentSpeed > MaxRearSpeed && EngineRPM < 0 )
 		{FW.brakeTorque = 160;} 
-		else if ( currentSpeed < MaxFrontSpeed )
+		else if ( currentSpeed < MaxFrontSpeed && !Input.GetKey("s") )
 		{FW.brakeTorque = 0;}
 		// stop the speed
 	//==========================================================================================
@@ -208,16 +209,16 @@ public class MotorBike_Scooter_Engine : MonoBehaviour {
 	// the steering angle calculator...
 	if (Application.platform != RuntimePlatform.Android && Application.platform != RuntimePlatform.IPhonePlayer)
 	{
-	// The 1 sits outside the axis product, so zero input still steers 1 degree. For Normal at
-	// rest, full input gives -39.6 to 41.6 degrees, narrowing as speed rises.
-	steerAngle = 1 + (MaxFrontSpeed / 1.6f - currentSpeed / 1.9f) * SteerProcentage /50 * Input.GetAxis("Horizontal");
+	// The whole of maxSteerAngle scales with the axis, so zero input steers 0 degrees. For Normal
+	// at rest, full input gives -41.6 to 41.6 degrees, narrowing as speed rises.
+	steerAngle = (1 + (MaxFrontSpeed / 1.6f - currentSpeed / 1.9f) * SteerProcentage /50) * Input.GetAxis("Horizontal");
 	}
 	//========
 	// ANDROID CONTROL\\
 	else if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 	{
 	// Mobile uses the angle from SteerControl as the multiplier in place of the axis.
-	steerAngle = 1 + (MaxFrontSpeed / 1.6f - currentSpeed / 1.9f) * SteerProcentage /50 * steerAngle; // add the values
+	steerAngle = (1 + (MaxFrontSpeed / 1.6f - currentSpeed / 1.9f) * SteerProcentage /50) * steerAngle; // add the values
 	}
 	//========   
 	//=================================
@@ -259,8 +260,8 @@ public class MotorBike_Scooter_Engine : MonoBehaviour {
 	    //========================================================    	
 	  
 	    var pos2 = BW.transform.TransformPoint(BW.center);    
-	    MBW.transform.rotation = BW.transform.rotation * Quaternion.Euler(rValue, BW.steerAngle, 0);
-	    rValue += BW.rpm * 6 * Time.deltaTime;
+	    MBW.transform.rotation = BW.transform.rotation * Quaternion.Euler(rValueBW, BW.steerAngle, 0);
+	    rValueBW += BW.rpm * 6 * Time.deltaTime;
 	    
 	    if (Physics.Raycast(pos2, -BW.transform.up, out hit, (BW.suspensionDistance + BW.radius))) 
 	        MBW.transform.position = hit.point + (BW.transform.up * BW.radius);
