@@ -211,14 +211,14 @@ public class MotorBike_Scooter_Engine : MonoBehaviour {
 	{
 	// The whole of maxSteerAngle scales with the axis, so zero input steers 0 degrees. For Normal
 	// at rest, full input gives -41.6 to 41.6 degrees, narrowing as speed rises.
-	steerAngle = (1 + (MaxFrontSpeed / 1.6f - currentSpeed / 1.9f) * SteerProcentage /50) * Input.GetAxis("Horizontal");
+	steerAngle = maxSteerAngle * Input.GetAxis("Horizontal");
 	}
 	//========
 	// ANDROID CONTROL\\
 	else if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 	{
 	// Mobile uses the angle from SteerControl as the multiplier in place of the axis.
-	steerAngle = (1 + (MaxFrontSpeed / 1.6f - currentSpeed / 1.9f) * SteerProcentage /50) * steerAngle; // add the values
+	steerAngle = maxSteerAngle * steerAngle; // add the values
 	}
 	//========   
 	//=================================
