@@ -52,7 +52,6 @@ public class Bike_Engine : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		Bike_Values bikeValues = (Bike_Values) gameObject.GetComponent(typeof(Bike_Values));
 		SteerControl steerControl = (SteerControl) gameObject.GetComponent(typeof(SteerControl));
 
@@ -116,7 +115,7 @@ public class Bike_Engine : MonoBehaviour
 		{
 			// Jumping needs at least one wheel on the ground, which stops repeated jumps in mid
 			// air.
-			if (FW.isGrounded == flag || BW.isGrounded == flag)
+			if (FW.isGrounded || BW.isGrounded)
 			{
 				rigidbody.velocity = (rigidbody.velocity + transform.up * 6);
 			}

@@ -31,10 +31,7 @@ public class CameraChanger : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		bool flag = true;
-		CarEngine carEngine = (CarEngine) gameObject.GetComponent(typeof(CarEngine));
-
-		if (CameraCheck == flag)
+		if (CameraCheck)
 		{
 			if (GUI.Button(new Rect(checked(Screen.width / 2 + 50), 10, 150, 50), "Camera: CamIn"))
 			{
@@ -68,7 +65,7 @@ public class CameraChanger : MonoBehaviour
 					AccelerometerChanger = true;
 				}
 			}
-			else if (AccelerometerChanger == flag && GUI.Button(new Rect(checked(Screen.width / 2 + 50), 70, 150, 50), "Accelerometer: OFF"))
+			else if (AccelerometerChanger && GUI.Button(new Rect(checked(Screen.width / 2 + 50), 70, 150, 50), "Accelerometer: OFF"))
 			{
 				CarEngine.Accelerometer = false;
 				AccelerometerChanger = false;

@@ -38,9 +38,6 @@ public class CarEngine : MonoBehaviour
 	float rValueFR, rValueBL, rValueBR;
 	public void  Start (){ CenterOfMass.y = - 1.5F;}
 	public void  Update (){
-		bool cameraCheckilaklit = true;
-		CameraChanger cameraChanger = (CameraChanger)gameObject.GetComponent( typeof( CameraChanger ) );
-		
 		if( Input.GetKeyDown( "s" ) )CarRearLight.renderer.sharedMaterials[5].SetColor( "_Paint_tone", Color.red );
 		if( Input.GetKeyUp( "s" ) )CarRearLight.renderer.sharedMaterials[5].SetColor( "_Paint_tone", Color.grey );
 		// Front wheel rpm averaged and scaled by 10. For example, wheel rpm of 300 and 320 gives
@@ -165,7 +162,7 @@ public class CarEngine : MonoBehaviour
 		
 		if( Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer )
 		{
-			if( ! CameraChanger.CameraCheck && Accelerometer == cameraCheckilaklit ){
+			if( ! CameraChanger.CameraCheck && Accelerometer ){
 				// The steering-wheel model turns 2.5 times the front wheel angle, in the opposite
 				// sign.
 				blRotateAngle =( FLW.steerAngle * (-2.5F) );
@@ -176,7 +173,7 @@ public class CarEngine : MonoBehaviour
 				WheelSteer.transform.localEulerAngles = blRotate;
 			}
 			
-			if( Accelerometer == cameraCheckilaklit )
+			if( Accelerometer )
 			{
 				// Tilt steering. Half the limit times 1.8 times acceleration.x, so a tilt of 1
 				// gives 0.9 of the limit.
@@ -214,7 +211,7 @@ public class CarEngine : MonoBehaviour
 			// Every touch is tested against each on-screen zone, so several buttons can act in the
 			// same frame.
 			while( loopVariable < Input.touchCount ){
-				if( ! Accelerometer )if( CameraChanger.CameraCheck == cameraCheckilaklit ) {
+				if( ! Accelerometer )if( CameraChanger.CameraCheck ) {
 					// Screen.height - (Screen.height - 150) is simply 150. Touch y counts from the
 					// bottom edge, so this zone is 30 to 150 pixels up.
 					if(( Input.GetTouch(loopVariable).position.x > 20 && 
@@ -320,7 +317,7 @@ public class CarEngine : MonoBehaviour
 					if( Input.GetTouch(loopVariable).position.y > Screen.height - ( Screen.height - 50 ) ){
 					// The gas zone drives forward when Rear is true and backward when it is false,
 					// using the same magnitude.
-					if( Rear == cameraCheckilaklit ){
+					if( Rear ){
 						
 						
 						// sharedMaterials changes the material asset itself, so every renderer
@@ -443,20 +440,18 @@ public class CarEngine : MonoBehaviour
 		if( Mathf.Abs( hitBR.sidewaysSlip ) > 1 && SlipPrefab )Instantiate( SlipPrefab, hitBR.point, Quaternion.identity );
 	}
 	public void  OnGUI (){
-		bool cameraCheckilaklit = true;
-		CameraChanger cameraChanger = (CameraChanger)gameObject.GetComponent( typeof( CameraChanger ) );
 		// Touch buttons are drawn only after Update has turned on TouchControl, which happens only
 		// on mobile. These rectangles use GUI coordinates counted from the top, while the touch
 		// zones in Update count from the bottom.
-		if( TouchControl == cameraCheckilaklit ){
-			if( CameraChanger.CameraCheck == cameraCheckilaklit )if( ! Accelerometer ){
+		if( TouchControl ){
+			if( CameraChanger.CameraCheck )if( ! Accelerometer ){
 				GUI.Button( new Rect( 60 ,Screen.height - 140 , 100, 100 ),GUIArrowLeft,GUIStyle1 );
 				GUI.Button( new Rect( 190 ,Screen.height - 140 , 100, 100 ),GUIArrowRight,GUIStyle1 );
 			}
 			
 			GUI.Button( new Rect( Screen.width - 150, Screen.height - 140, 100, 100), GUIAccelerate, GUIStyle1 );
 			GUI.Button( new Rect( Screen.width - 150, Screen.height - 290, 100, 100), GUIBrake, GUIStyle1 );
-			if( Rear == cameraCheckilaklit )GUI.Button( new Rect( Screen.width / 2 + 170, Screen.height - 130, 85, 100), GUIRearUp, GUIStyle1 );
+			if( Rear )GUI.Button( new Rect( Screen.width / 2 + 170, Screen.height - 130, 85, 100), GUIRearUp, GUIStyle1 );
 			else GUI.Button( new Rect( Screen.width / 2 + 170, Screen.height - 130, 85, 100), GUIRearDown, GUIStyle1 );
 		}
 	}

@@ -56,9 +56,7 @@ public class CarSettings : MonoBehaviour
 		}
 	}
 	public void  OnGUI (){
-		bool cameraCheckilaklit = true;
-		CarEngine carEngine = (CarEngine)gameObject.GetComponent( typeof( CarEngine ) );
-		if( CameraCheck == cameraCheckilaklit ){
+		if( CameraCheck ){
 			// One button switches between the inside and outside views. It deactivates one car and
 			// camera pair and activates the other.
 			if( GUI.Button( new Rect( 5 , 80 , 150, 50 ), "Camera: CamIn" ) ){
@@ -87,7 +85,7 @@ public class CarSettings : MonoBehaviour
 					AccelerometerChanger = true;
 				}
 			}else
-				if( AccelerometerChanger == cameraCheckilaklit )if( GUI.Button( new Rect( 5 , 160 , 150, 50 ), "Accelerometer: OFF" ) ){
+				if( AccelerometerChanger )if( GUI.Button( new Rect( 5 , 160 , 150, 50 ), "Accelerometer: OFF" ) ){
 				CarEngine.Accelerometer = false;
 				AccelerometerChanger = false;
 			}
