@@ -31,7 +31,7 @@ public class TimerinThebegin : MonoBehaviour {
 		time_Integer = System.Convert.ToInt32(timeLeft);
 			TimeInStart.text = time_Integer.ToString(); 
 
-			SmartAICar SMC = OtherCar.AIArray[OtherCar.randomNumber].GetComponent("SmartAICar") as SmartAICar;
+			SmartAICar SMC = OtherCar.AIArray[OtherCar.randomNumber].GetComponent<SmartAICar>();
 			
 			// The AI car is disabled every frame while the countdown runs, then re-enabled when it
 			// ends.

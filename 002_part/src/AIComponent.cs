@@ -32,10 +32,10 @@ public class AIComponent : MonoBehaviour
     
     public virtual void Update()
     {
-        AICarEngine aiCarEngine = (AICarEngine) AICarEngineLocalization.GetComponent(typeof(AICarEngine));
-        AIAreaSensor aiAreaSensor = (AIAreaSensor) areaSensorObj.GetComponent(typeof(AIAreaSensor));
-        AIFrontSensor aiFrontSensorC = (AIFrontSensor) frontSensorCObj.GetComponent(typeof(AIFrontSensor));
-        AIFrontSensor aiFrontSensorS = (AIFrontSensor) frontSensorSObj.GetComponent(typeof(AIFrontSensor));
+        AICarEngine aiCarEngine = AICarEngineLocalization.GetComponent<AICarEngine>();
+        AIAreaSensor aiAreaSensor = areaSensorObj.GetComponent<AIAreaSensor>();
+        AIFrontSensor aiFrontSensorC = frontSensorCObj.GetComponent<AIFrontSensor>();
+        AIFrontSensor aiFrontSensorS = frontSensorSObj.GetComponent<AIFrontSensor>();
         
         // A front hit counts as one obstacle on top of the area sensor's count. A traffic-light
         // hit leaves the count from the previous frame.

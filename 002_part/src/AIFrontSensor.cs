@@ -32,13 +32,13 @@ public class AIFrontSensor : MonoBehaviour
     
     public virtual void Update()
     {
-        AICarEngine aiCarEngine = (AICarEngine) AICarEngineLocalization.GetComponent(typeof(AICarEngine));
+        AICarEngine aiCarEngine = AICarEngineLocalization.GetComponent<AICarEngine>();
         
         // Only this sensor grows with speed. The back edge stays at -0.45: at speed 100 the size
         // is 2 and the center 0.55, so it spans -0.45 to 1.55.
         if (gameObject.name == "FrontSensor-calculated")
         {
-            BoxCollider frontSensorCalcColl = (BoxCollider) GetComponent(typeof(BoxCollider));
+            BoxCollider frontSensorCalcColl = GetComponent<BoxCollider>();
             frontSensorCalcColl.size = new Vector3(aiCarEngine.speed / 50, 1, 1);
             frontSensorCalcColl.center = new Vector3(-0.45F + aiCarEngine.speed / 100, 0, 0);
         }
@@ -53,7 +53,7 @@ public class AIFrontSensor : MonoBehaviour
         // A traffic light counts as an obstacle only while it is red.
         if (DetectedObject == "lightDetectobj")
         {
-            StreetLights streetLights = (StreetLights) DetectedTrafficLights.GetComponent(typeof(StreetLights));
+            StreetLights streetLights = DetectedTrafficLights.GetComponent<StreetLights>();
             
             if (streetLights.lightStatus != "red")
             {
@@ -86,7 +86,7 @@ public class AIFrontSensor : MonoBehaviour
     {
         if (DetectedObject == "lightDetectobj")
         {
-            StreetLights streetLights = (StreetLights) DetectedTrafficLights.GetComponent(typeof(StreetLights));
+            StreetLights streetLights = DetectedTrafficLights.GetComponent<StreetLights>();
             
             if (streetLights.lightStatus != "red")
             {

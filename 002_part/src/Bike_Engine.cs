@@ -52,8 +52,8 @@ public class Bike_Engine : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Bike_Values bikeValues = (Bike_Values) gameObject.GetComponent(typeof(Bike_Values));
-		SteerControl steerControl = (SteerControl) gameObject.GetComponent(typeof(SteerControl));
+		Bike_Values bikeValues = gameObject.GetComponent<Bike_Values>();
+		SteerControl steerControl = gameObject.GetComponent<SteerControl>();
 
 		float steerControlSteerAngle = steerControl.steerAngle;
 		string ThrottleInformation = steerControl.ThrottleInformation;

@@ -43,11 +43,11 @@ public class MotorBike_Scooter_Engine : MonoBehaviour {
 	
 		// bring in the name of the running script... when using specific car needed
 	
-		var MBSValues =gameObject.GetComponent(typeof(MotorBike_Scooter_Values)) as MotorBike_Scooter_Values; // the car sound script is named as "MotorBike_Scooter_Values"
+		var MBSValues =gameObject.GetComponent<MotorBike_Scooter_Values>(); // the car sound script is named as "MotorBike_Scooter_Values"
 		// bring in the name of the running script... when using specific car needed
 	
 		// XInput SteerControlScript
-		var SteerControlScript = gameObject.GetComponent(typeof(SteerControl)) as SteerControl;
+		var SteerControlScript = gameObject.GetComponent<SteerControl>();
 	
 		// Controls the steering with controller.
 		var steerAngle = SteerControlScript.steerAngle; // Controls the steering with controller.
