@@ -44,7 +44,6 @@ public class CarEngine : MonoBehaviour
 		// an ActualRPM of 3100.
 		ActualRPM = ( FLW.rpm + FRW.rpm ) / 2 * 10;
 		RaycastHit hit;
-		hit = new RaycastHit();
 		audio.volume =(Mathf.Abs( 4500 / ActualRPM ) - .5F );
 		// Pitch runs from 1 upward with rpm. At 4500 rpm it reaches 2, and the next line pulls
 		// anything above 1.5 down by 0.5, giving 1.5.
@@ -53,83 +52,42 @@ public class CarEngine : MonoBehaviour
 		// Speed is the rigidbody speed times 4. At 10 m/s it reads 40, and every speed threshold
 		// below is in these units.
 		Speed = rigidbody.velocity.magnitude * 4;
-		float centerOfMassY = CenterOfMass.y;
-		Vector3 vectorek = rigidbody.centerOfMass;
-		float blMaxStiffness;
-		float brMaxStiffness;
-		float flMaxStiffness;
-		float frMaxStiffness;
-		float blMaxStiffness1;
-		float brMaxStiffness1;
-		float flMaxStiffness1;
-		float frMaxStiffness1;
-		float blRotateAngle;
-		float flRotateAngle;
-		float tmpRotate;
-		
-		
-		
+		Vector3 rigidbodyCenterOfMass = rigidbody.centerOfMass;
 		// Only the y value from the CenterOfMass field, set to -1.5 in Start, is applied. The
 		// rigidbody keeps its own x and z.
-		vectorek.y = centerOfMassY;
-		rigidbody.centerOfMass = vectorek;
+		rigidbodyCenterOfMass.y = CenterOfMass.y;
+		rigidbody.centerOfMass = rigidbodyCenterOfMass;
 		// Drag grows with speed. At 50 m/s it is 0.2.
 		rigidbody.drag = rigidbody.velocity.magnitude/250;
 		// Grip is scaled only at Speed 15 or more, which also keeps the division away from zero.
 		// Below 15 the friction curves keep whatever values were last written.
 		if( Speed >= 15 ){
 			// Sideways grip falls as speed rises. At Speed 30 it is half the mass.
-			blMaxStiffness =( rigidbody.mass * 15 / Speed);
-			
-		
-			
-			
 			WheelFrictionCurve blSideWays = BLW.sidewaysFriction;
-			blSideWays.extremumValue = blMaxStiffness;
+			blSideWays.extremumValue = rigidbody.mass * 15 / Speed;
 			BLW.sidewaysFriction = blSideWays;
-			brMaxStiffness =( rigidbody.mass * 15 / Speed);
-			
-			
 			WheelFrictionCurve brSideWays = BRW.sidewaysFriction;
-			brSideWays.extremumValue = brMaxStiffness;
+			brSideWays.extremumValue = rigidbody.mass * 15 / Speed;
 			BRW.sidewaysFriction = brSideWays;
-			flMaxStiffness =( rigidbody.mass * 15 / Speed);
-			
-			
 			WheelFrictionCurve flSideWays = FLW.sidewaysFriction;
-			flSideWays.extremumValue = flMaxStiffness;
+			flSideWays.extremumValue = rigidbody.mass * 15 / Speed;
 			FLW.sidewaysFriction = flSideWays;
-			frMaxStiffness =( rigidbody.mass * 15 / Speed);
-			
-			
 			WheelFrictionCurve frSideWays = FRW.sidewaysFriction;
-			frSideWays.extremumValue = frMaxStiffness;
+			frSideWays.extremumValue = rigidbody.mass * 15 / Speed;
 			FRW.sidewaysFriction = frSideWays;
 			// Forward grip uses the same inverse rule with factor 1600. At Speed 40 it is mass
 			// times 40.
-			blMaxStiffness1 =( rigidbody.mass * 1600 / Speed);
-			
-			
 			WheelFrictionCurve blForw = BLW.forwardFriction;
-			blForw.extremumValue = blMaxStiffness1;
+			blForw.extremumValue = rigidbody.mass * 1600 / Speed;
 			BLW.forwardFriction = blForw;
-			brMaxStiffness1 =( rigidbody.mass * 1600 / Speed);
-			
-			
 			WheelFrictionCurve brForw = BRW.forwardFriction;
-			brForw.extremumValue = brMaxStiffness1;
+			brForw.extremumValue = rigidbody.mass * 1600 / Speed;
 			BRW.forwardFriction = brForw;
-			flMaxStiffness1 =( rigidbody.mass * 1600 / Speed);
-			
-			
 			WheelFrictionCurve flForw = FLW.forwardFriction;
-			flForw.extremumValue = flMaxStiffness1;
+			flForw.extremumValue = rigidbody.mass * 1600 / Speed;
 			FLW.forwardFriction = flForw;
-			frMaxStiffness1 =( rigidbody.mass * 1600 / Speed);
-			
-			
 			WheelFrictionCurve frForw = FRW.forwardFriction;
-			frForw.extremumValue = frMaxStiffness1;
+			frForw.extremumValue = rigidbody.mass * 1600 / Speed;
 			FRW.forwardFriction = frForw;
 			
 		}
@@ -165,12 +123,9 @@ public class CarEngine : MonoBehaviour
 			if( ! CameraChanger.CameraCheck && Accelerometer ){
 				// The steering-wheel model turns 2.5 times the front wheel angle, in the opposite
 				// sign.
-				blRotateAngle =( FLW.steerAngle * (-2.5F) );
-				
-				
-				Vector3 blRotate = WheelSteer.transform.localEulerAngles;
-				blRotate.x = blRotateAngle;
-				WheelSteer.transform.localEulerAngles = blRotate;
+				Vector3 wheelSteerAngles = WheelSteer.transform.localEulerAngles;
+				wheelSteerAngles.x = FLW.steerAngle * (-2.5F);
+				WheelSteer.transform.localEulerAngles = wheelSteerAngles;
 			}
 			
 			if( Accelerometer )
@@ -183,12 +138,9 @@ public class CarEngine : MonoBehaviour
 		}else{
 			if( Application.platform != RuntimePlatform.Android && Application.platform != RuntimePlatform.IPhonePlayer && ! CameraChanger.CameraCheck )
 			{
-				flRotateAngle =( FLW.steerAngle * (-2.5F) );
-				
-				
-				Vector3 flRotate = WheelSteer.transform.localEulerAngles;
-				flRotate.x = flRotateAngle;
-				WheelSteer.transform.localEulerAngles = flRotate;
+				Vector3 wheelSteerAngles = WheelSteer.transform.localEulerAngles;
+				wheelSteerAngles.x = FLW.steerAngle * (-2.5F);
+				WheelSteer.transform.localEulerAngles = wheelSteerAngles;
 			}
 		}
 		
@@ -295,13 +247,9 @@ public class CarEngine : MonoBehaviour
 						// angle of about 8.2 on the next lines.
 						if( LineX > 0 )SteerRotate =  -77 + Input.GetTouch(loopVariable).position.y  / 2.5F;
 						if( LineX < 0 )SteerRotate = 77 - Input.GetTouch(loopVariable).position.y  / 2.5F;
-						tmpRotate = SteerRotate;
-						
-						
-						
-						Vector3 tmpAngle = WheelSteer.transform.transform.localEulerAngles;
-						tmpAngle.x = tmpRotate;
-						WheelSteer.transform.transform.localEulerAngles = tmpAngle;
+						Vector3 wheelSteerAngles = WheelSteer.transform.localEulerAngles;
+						wheelSteerAngles.x = SteerRotate;
+						WheelSteer.transform.localEulerAngles = wheelSteerAngles;
 						
 						// The wheel angle is the model rotation divided by 4.5, with the sign
 						// reversed.
@@ -377,11 +325,7 @@ public class CarEngine : MonoBehaviour
 		
 		
 		
-		Vector3 FLWCenterPos;
-		Vector3 FRWCenterPos;
-		Vector3 BLWCenterPos;
-		Vector3 BLWWheelShapePosition;
-		FLWCenterPos = FLW.transform.TransformPoint( FLW.center );
+		Vector3 FLWCenterPos = FLW.transform.TransformPoint( FLW.center );
 		
 		
 		// Each wheel model has its own spin angle, advanced by its own wheel's rpm.
@@ -394,7 +338,7 @@ public class CarEngine : MonoBehaviour
 		if( Physics.Raycast( FLWCenterPos,- FLW.transform.up,out hit, FLW.suspensionDistance + FLW.radius ) )MFLW.transform.position = ( hit.point + FLW.transform.up * FLW.radius );
 		
 		else MFLW.transform.position = ( FLWCenterPos - FLW.transform.up * FLW.suspensionDistance );	
-		FRWCenterPos = FRW.transform.TransformPoint( FRW.center );
+		Vector3 FRWCenterPos = FRW.transform.TransformPoint( FRW.center );
 		
 		
 		MFRW.transform.rotation = ( FRW.transform.rotation * Quaternion.Euler( rValueFR, FRW.steerAngle, ( 0 ) ) );
@@ -402,7 +346,7 @@ public class CarEngine : MonoBehaviour
 		if( Physics.Raycast( FRWCenterPos,- FRW.transform.up,out hit, FRW.suspensionDistance + FRW.radius ) )MFRW.transform.position = ( hit.point + FRW.transform.up * FRW.radius );
 		
 		else MFRW.transform.position = ( FRWCenterPos - FRW.transform.up * FRW.suspensionDistance );	
-		BLWCenterPos = BLW.transform.TransformPoint( BLW.center );
+		Vector3 BLWCenterPos = BLW.transform.TransformPoint( BLW.center );
 		
 		
 		MBLW.transform.rotation = ( BLW.transform.rotation * Quaternion.Euler( rValueBL, BLW.steerAngle, ( 0 ) ) );
@@ -412,20 +356,19 @@ public class CarEngine : MonoBehaviour
 		else MBLW.transform.position = ( BLWCenterPos - BLW.transform.up * BLW.suspensionDistance );
 		
 		WheelHit hitBL;
-		hitBL = new WheelHit();
 		
 		BLW.GetGroundHit( out hitBL );
 		// A slip object is created every frame that sideways slip stays above 1, so the count
 		// grows with how long the slide lasts.
 		if( Mathf.Abs( hitBL.sidewaysSlip ) > 1 && SlipPrefab )Instantiate( SlipPrefab, hitBL.point, Quaternion.identity );
-		BLWWheelShapePosition = BRW.transform.TransformPoint( BRW.center );
+		Vector3 BRWCenterPos = BRW.transform.TransformPoint( BRW.center );
 		
 		
 		MBRW.transform.rotation = ( BRW.transform.rotation * Quaternion.Euler( rValueBR, BRW.steerAngle, ( 0 ) ) );
 		rValueBR =( rValueBR + BRW.rpm * 6 * Time.deltaTime );
-		if( Physics.Raycast( BLWWheelShapePosition,- BRW.transform.up,out hit, BRW.suspensionDistance + BRW.radius ) )MBRW.transform.position = ( hit.point + BRW.transform.up * BRW.radius );
+		if( Physics.Raycast( BRWCenterPos,- BRW.transform.up,out hit, BRW.suspensionDistance + BRW.radius ) )MBRW.transform.position = ( hit.point + BRW.transform.up * BRW.radius );
 		
-		else MBRW.transform.position = ( BLWWheelShapePosition - BRW.transform.up * BRW.suspensionDistance );
+		else MBRW.transform.position = ( BRWCenterPos - BRW.transform.up * BRW.suspensionDistance );
 		
 		
 		
@@ -434,7 +377,6 @@ public class CarEngine : MonoBehaviour
 		
 		
 		WheelHit hitBR;
-		hitBR = new WheelHit();
 		
 		BRW.GetGroundHit( out hitBR );
 		if( Mathf.Abs( hitBR.sidewaysSlip ) > 1 && SlipPrefab )Instantiate( SlipPrefab, hitBR.point, Quaternion.identity );
