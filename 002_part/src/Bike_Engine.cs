@@ -170,7 +170,7 @@ public class Bike_Engine : MonoBehaviour
 		rigidbody.mass = mass * 7 + (currentSpeed) * 35;
 		rigidbody.drag = rigidbody.velocity.magnitude / 250;
 
-		RaycastHit RaycastHit;
+		RaycastHit hit;
 
 		// The body collider is lowered with speed to add stability. The threshold is
 		// -(maxFrontSpeed*0.5/60 + 0.2); for 34 that is about -0.48. Past it, the collider is
@@ -178,9 +178,7 @@ public class Bike_Engine : MonoBehaviour
 		if (!(BodyCollider.transform.localPosition.y <= -(maxFrontSpeed * 0.5f / 60f + 0.2f)))
 		{
 			Vector3 localPosition = BodyCollider.transform.localPosition;
-			float Stability = stabilityPoint + 0.5f - stabilityProcentage * 0.7f / 100;
-
-			localPosition.y = Stability;
+			localPosition.y = stabilityPoint + 0.5f - stabilityProcentage * 0.7f / 100;
 			BodyCollider.transform.localPosition = localPosition;
 
 			if (!(currentSpeed >= maxFrontSpeed * 0.5f))
@@ -195,9 +193,7 @@ public class Bike_Engine : MonoBehaviour
 		else if (!(BodyCollider.transform.localPosition.y >= -(maxFrontSpeed * 0.5f / 60f + 0.2f)))
 		{
 			Vector3 localPosition = BodyCollider.transform.localPosition;
-			float Stability = -(maxFrontSpeed * 0.5f / 60 - 0.5f);
-
-			localPosition.y = Stability;
+			localPosition.y = -(maxFrontSpeed * 0.5f / 60 - 0.5f);
 			BodyCollider.transform.localPosition = localPosition;
 		}
 
@@ -216,12 +212,9 @@ public class Bike_Engine : MonoBehaviour
 
 		FW.steerAngle = steerControlSteerAngle;
 		// The handlebar model turns 1.2 times the physical steer angle, which is purely visual.
-		float WSteerY = steerControlSteerAngle * 1.2f;
-		Vector3 TransformLocalEulerAngles = WheelSteer.transform.localEulerAngles;
-
-		TransformLocalEulerAngles.y = WSteerY;
-
-		WheelSteer.transform.localEulerAngles = TransformLocalEulerAngles;
+		Vector3 wheelSteerAngles = WheelSteer.transform.localEulerAngles;
+		wheelSteerAngles.y = steerControlSteerAngle * 1.2f;
+		WheelSteer.transform.localEulerAngles = wheelSteerAngles;
 
 
 		if (Input.GetKey("w") || !(EngineRPM <= 0))
@@ -234,8 +227,6 @@ public class Bike_Engine : MonoBehaviour
 			Pedals.transform.Rotate(Vector3.right * 5 * currentSpeed / 10);
 		}
 
-		RaycastHit = new RaycastHit();
-
 		Vector3 FW_onWheel = FW.transform.TransformPoint(FW.center);
 
 		MFW.transform.rotation = FW.transform.rotation * Quaternion.Euler(rValue, FW.steerAngle, 0);
@@ -245,9 +236,9 @@ public class Bike_Engine : MonoBehaviour
 
 		// The visual wheel sits on the ray hit point. With no hit, it drops to full suspension
 		// extension.
-		if (Physics.Raycast(FW_onWheel, -FW.transform.up, out RaycastHit, FW.suspensionDistance + FW.radius))
+		if (Physics.Raycast(FW_onWheel, -FW.transform.up, out hit, FW.suspensionDistance + FW.radius))
 		{
-			MFW.transform.position = RaycastHit.point + FW.transform.up * FW.radius;
+			MFW.transform.position = hit.point + FW.transform.up * FW.radius;
 		}
 		else
 		{
@@ -259,9 +250,9 @@ public class Bike_Engine : MonoBehaviour
 		MBW.transform.rotation = BW.transform.rotation * Quaternion.Euler(rValueBW, BW.steerAngle, 0);
 		rValueBW += BW.rpm * 6 * Time.deltaTime;
 
-		if (Physics.Raycast(BW_onWheel, -BW.transform.up, out RaycastHit, BW.suspensionDistance + BW.radius))
+		if (Physics.Raycast(BW_onWheel, -BW.transform.up, out hit, BW.suspensionDistance + BW.radius))
 		{
-			MBW.transform.position = RaycastHit.point + BW.transform.up * BW.radius;
+			MBW.transform.position = hit.point + BW.transform.up * BW.radius;
 		}
 		else
 		{

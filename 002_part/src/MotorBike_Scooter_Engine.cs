@@ -50,7 +50,7 @@ public class MotorBike_Scooter_Engine : MonoBehaviour {
 		var SteerControlScript = gameObject.GetComponent<SteerControl>();
 	
 		// Controls the steering with controller.
-		var steerAngle = SteerControlScript.steerAngle; // Controls the steering with controller.
+		var steerControlSteerAngle = SteerControlScript.steerAngle; // Controls the steering with controller.
 	
 		// Controls the throttle.
 		var throttleDesc = SteerControlScript.ThrottleInformation;  // Controls the throttle... Don't change!
@@ -211,40 +211,38 @@ public class MotorBike_Scooter_Engine : MonoBehaviour {
 	{
 	// The whole of maxSteerAngle scales with the axis, so zero input steers 0 degrees. For Normal
 	// at rest, full input gives -41.6 to 41.6 degrees, narrowing as speed rises.
-	steerAngle = maxSteerAngle * Input.GetAxis("Horizontal");
+	steerControlSteerAngle = maxSteerAngle * Input.GetAxis("Horizontal");
 	}
 	//========
 	// ANDROID CONTROL\\
 	else if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
 	{
 	// Mobile uses the angle from SteerControl as the multiplier in place of the axis.
-	steerAngle = maxSteerAngle * steerAngle; // add the values
+	steerControlSteerAngle = maxSteerAngle * steerControlSteerAngle; // add the values
 	}
 	//========   
 	//=================================
 	
 	// Steer Handlebar base...
 	// Required when the wheelCollider steer Angle is changed.
-	FW.steerAngle = steerAngle;
+	FW.steerAngle = steerControlSteerAngle;
 	
 	//=====================================
 	// Front Wheel rotate
 	var FrontWheel = WheelSteer.transform.localEulerAngles;
 		// The visible wheel turns 1.3 times the collider angle, while the forks use the raw angle.
-		var steerangle = steerAngle * 1.3f;
-	FrontWheel.y = steerangle;
+	FrontWheel.y = steerControlSteerAngle * 1.3f;
 	  WheelSteer.transform.localEulerAngles = FrontWheel;
 	  
 	//Front Fork rotate
-	var FrontForkas = FrontForks.transform.localEulerAngles;
-		var upForkAngle = steerAngle;
-	FrontForkas.y = upForkAngle;
-	  FrontForks.transform.localEulerAngles = FrontForkas;
+	var FrontForkAngles = FrontForks.transform.localEulerAngles;
+	FrontForkAngles.y = steerControlSteerAngle;
+	  FrontForks.transform.localEulerAngles = FrontForkAngles;
 	  
 	//=====================================
 	
 		// the wheel rotation top of the collision
-		RaycastHit hit = new RaycastHit();
+		RaycastHit hit;
 	    var pos = FW.transform.TransformPoint(FW.center);
 	    MFW.transform.rotation 	= FW.transform.rotation * Quaternion.Euler(rValue, FW.steerAngle, 0);
 	    // rpm * 360 / 60 degrees per second. For example, 100 rpm spins 600 degrees per second.
