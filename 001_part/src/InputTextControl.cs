@@ -49,18 +49,17 @@ public class InputTextControl : MonoBehaviour
 
 
 
-            var s = www.text.Trim();
-            var h = www.text.Trim();
+            var reply = www.text.Trim();
             // A reply too short to hold a code matches no name.
-            var ss = s.Length < 11 ? null : s.Substring(0, 11);
-            var hs = h.Length < 7 ? null : h.Substring(0, 7);
+            var longCode = reply.Length < 11 ? null : reply.Substring(0, 11);
+            var shortCode = reply.Length < 7 ? null : reply.Substring(0, 7);
 
-            if (name == ss)
+            if (name == longCode)
             {
                 if (PlayerPrefs.HasKey("_D_ollers"))
                 {
                     _Dollers = PlayerPrefs.GetInt("_D_ollers");
-                    if (PlayerPrefs.HasKey("CopunUsed") && PlayerPrefs.GetInt("CopunUsed") == 100 && PlayerPrefs.GetString("CopunUsedSTR") == ss)
+                    if (PlayerPrefs.HasKey("CopunUsed") && PlayerPrefs.GetInt("CopunUsed") == 100 && PlayerPrefs.GetString("CopunUsedSTR") == longCode)
                     {
                     }
 
@@ -68,7 +67,7 @@ public class InputTextControl : MonoBehaviour
                     {
                         PlayerPrefs.SetInt("_D_ollers", 100000 + _Dollers);
                         PlayerPrefs.SetInt("CopunUsed", 100);
-                        PlayerPrefs.SetString("CopunUsedSTR", ss);
+                        PlayerPrefs.SetString("CopunUsedSTR", longCode);
                         PlayerPrefs.Flush();
                         Application.LoadLevel("Market");
                     }
@@ -79,7 +78,7 @@ public class InputTextControl : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("_D_ollers", 100000 + _Dollers);
                     PlayerPrefs.SetInt("CopunUsed", 100);
-                    PlayerPrefs.SetString("CopunUsedSTR", ss);
+                    PlayerPrefs.SetString("CopunUsedSTR", longCode);
                     PlayerPrefs.Flush();
                     GuiTextCouponResult.text = "Yes";
                     Application.LoadLevel("Market");
@@ -93,20 +92,20 @@ public class InputTextControl : MonoBehaviour
             }
 
 
-            if (name == hs)
+            if (name == shortCode)
             {
                 if (PlayerPrefs.HasKey("_D_ollers"))
                 {
                     _Dollers = PlayerPrefs.GetInt("_D_ollers");
                 }
-                if (PlayerPrefs.HasKey("CopunUsed2") && PlayerPrefs.GetInt("CopunUsed2") == 100 && PlayerPrefs.GetString("CopunUsedSTR2") == hs)
+                if (PlayerPrefs.HasKey("CopunUsed2") && PlayerPrefs.GetInt("CopunUsed2") == 100 && PlayerPrefs.GetString("CopunUsedSTR2") == shortCode)
                 {
                 }
 
                 else
                 {
                     PlayerPrefs.SetInt("_D_ollers", 3500 + _Dollers);
-                    PlayerPrefs.SetString("CopunUsedSTR2", hs);
+                    PlayerPrefs.SetString("CopunUsedSTR2", shortCode);
                     PlayerPrefs.SetInt("CopunUsed2", 100);
                     PlayerPrefs.Flush();
                     Application.LoadLevel("Market");

@@ -49,14 +49,12 @@ public class MusicControlOF_ON : TouchClass {
 			// Each music object is switched only when found by that name.
 			if((FahadMusic = GameObject.Find("FahadMusic")) != null)
 			{
-				var musicControl1 = FahadMusic;
-				musicControl1.SetActive(false);
+				FahadMusic.SetActive(false);
 			}
 			
 			if((SalahMusic = GameObject.Find("SalahMusic")) != null)
 			{
-				var musicControl1 = SalahMusic;
-				musicControl1.SetActive(false);
+				SalahMusic.SetActive(false);
 				
 			}
 
@@ -71,14 +69,12 @@ public class MusicControlOF_ON : TouchClass {
 			MusicON_OFF--;
 			if(FahadMusic != null)
 			{
-				var musicControl1 = FahadMusic;
-				musicControl1.SetActive(true);
+				FahadMusic.SetActive(true);
 			}
 			
 			if(SalahMusic != null)
 			{
-				var musicControl1 = SalahMusic;
-				musicControl1.SetActive(true);
+				SalahMusic.SetActive(true);
 				
 			}
 

@@ -15,7 +15,7 @@ public class MusicOff : TouchClass
 void Start(){
     // Start always sets the state to on, whatever state was used before.
     IsOn = true;
-	(MusicIco).guiTexture.texture=MusicButton_On;
+	MusicIco.guiTexture.texture=MusicButton_On;
 }       
 //------------------------------------------
     public override void OnTouchEnded()

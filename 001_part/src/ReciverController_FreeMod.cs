@@ -83,12 +83,9 @@ public class ReciverController_FreeMod : MonoBehaviour
         // back to 1.
         Time.timeScale = 0;
         // A missing count reads as 0.
-        int Index0 = PlayerPrefs.GetInt("Turbo1Count");
-        int Index1 = PlayerPrefs.GetInt("Turbo2Count");
-        int Index2 = PlayerPrefs.GetInt("Turbo3Count");
-        Turbo1Text.text = Index0.ToString();
-        Turbo2Text.text = Index1.ToString();
-        Turbo3Text.text = Index2.ToString();
+        Turbo1Text.text = PlayerPrefs.GetInt("Turbo1Count").ToString();
+        Turbo2Text.text = PlayerPrefs.GetInt("Turbo2Count").ToString();
+        Turbo3Text.text = PlayerPrefs.GetInt("Turbo3Count").ToString();
     }
 
     void Start()

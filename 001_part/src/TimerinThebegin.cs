@@ -31,15 +31,15 @@ public class TimerinThebegin : MonoBehaviour {
 		time_Integer = System.Convert.ToInt32(timeLeft);
 			TimeInStart.text = time_Integer.ToString(); 
 
-			SmartAICar SMC = OtherCar.AIArray[OtherCar.randomNumber].GetComponent<SmartAICar>();
+			SmartAICar smartAICar = OtherCar.AIArray[OtherCar.randomNumber].GetComponent<SmartAICar>();
 			
 			// The AI car is disabled every frame while the countdown runs, then re-enabled when it
 			// ends.
-			SMC.enabled = false;
+			smartAICar.enabled = false;
  
 			if(timeLeft<0){
 			CarListtClass.CarsArray[Cars].rigidbody.isKinematic = false;
-			SMC.enabled = true;
+			smartAICar.enabled = true;
 				TimeInStart.text=string.Empty;
 				// Deactivating this object stops Update, so the release runs only once.
 				gameObject.SetActive(false);

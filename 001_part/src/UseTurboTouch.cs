@@ -40,7 +40,7 @@ public class UseTurboTouch : TouchClass {
 	/// </summary>
 	void useTurbo(){
 		
-		Drivetrain cdtv=FindObjectOfType<Drivetrain>();
+		Drivetrain drivetrain=FindObjectOfType<Drivetrain>();
 	
 		switch(TurboNumber)
 		{
@@ -48,66 +48,54 @@ public class UseTurboTouch : TouchClass {
 			// Type 1 adds 300, type 2 adds 600 and type 3 adds 800 to both maxPower and maxTorque;
 			// for example, 200 becomes 500 with type 1.
 			if(Turbo1Count>0){
-				float pwr;
-				float trq;
 				Turbo1Count=Turbo1Count-1;
 				PreviewLabs.PlayerPrefs.SetInt("Turbo1Count",Turbo1Count);
 				PreviewLabs.PlayerPrefs.Flush();
-				pwr=cdtv.maxPower;
-				cdtv.maxPower=pwr+300;
-				trq=cdtv.maxTorque;
-				cdtv.maxTorque=trq+300;
+				drivetrain.maxPower+=300;
+				drivetrain.maxTorque+=300;
 				// Whether or not a turbo is available, time is set back to normal speed and the
 				// turbo board is removed, so the choice is shown only once.
 				Time.timeScale = 1.0F;
-				Destroy(DestroyTurboBord.gameObject);				
+				Destroy(DestroyTurboBord);				
 			}
 			else
 			{
 				Time.timeScale = 1.0F;
-				Destroy(DestroyTurboBord.gameObject);
+				Destroy(DestroyTurboBord);
 			} 
 			break;
 		case 2:
 			if(Turbo2Count>0){
-				float pwr;
-				float trq;
 				Turbo2Count=Turbo2Count-1;
 				PreviewLabs.PlayerPrefs.SetInt("Turbo2Count",Turbo2Count);
 				PreviewLabs.PlayerPrefs.Flush();
 				Time.timeScale = 1.0F;
-				pwr=cdtv.maxPower;
-				cdtv.maxPower=pwr+600;
-				trq=cdtv.maxTorque;
-				cdtv.maxTorque=trq+600;
+				drivetrain.maxPower+=600;
+				drivetrain.maxTorque+=600;
 				Time.timeScale = 1.0F;
-				Destroy(DestroyTurboBord.gameObject);
+				Destroy(DestroyTurboBord);
 			}
 			else
 			{
 				Time.timeScale = 1.0F;
-				Destroy(DestroyTurboBord.gameObject);
+				Destroy(DestroyTurboBord);
 			}
 			break;
 		case 3:
 			if(Turbo3Count>0){
-				float pwr;
-				float trq;
 				Turbo3Count=Turbo3Count-1;
 				PreviewLabs.PlayerPrefs.SetInt("Turbo3Count",Turbo3Count);
 				PreviewLabs.PlayerPrefs.Flush();
 				Time.timeScale = 1.0F;
-				pwr=cdtv.maxPower;
-				cdtv.maxPower=pwr+800;
-				trq=cdtv.maxTorque;
-				cdtv.maxTorque=trq+800;
+				drivetrain.maxPower+=800;
+				drivetrain.maxTorque+=800;
 				Time.timeScale = 1.0F;
-				Destroy(DestroyTurboBord.gameObject);
+				Destroy(DestroyTurboBord);
 			}
 			else
 			{
 				Time.timeScale = 1.0F;
-				Destroy(DestroyTurboBord.gameObject);
+				Destroy(DestroyTurboBord);
 			}
 			break;
 		}

@@ -47,7 +47,7 @@ public class AIFrontSensor : MonoBehaviour
         {
             // Distance on the ground plane, with height ignored.
             distanceToObstacle = Mathf.Sqrt(Mathf.Pow(hookPoint.position.x - DetectedObj.transform.position.x, 2) + Mathf.Pow(hookPoint.position.z - DetectedObj.transform.position.z, 2));
-            DetectedObject = DetectedObj.gameObject.transform.name;
+            DetectedObject = DetectedObj.transform.name;
         }
         
         // A traffic light counts as an obstacle only while it is red.

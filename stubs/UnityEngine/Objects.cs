@@ -96,7 +96,6 @@ namespace UnityEngine
             scene.Add(this);
         }
 
-        public GameObject gameObject { get { return this; } }
         public Transform transform { get { return GetComponent<Transform>(); } }
         public bool activeSelf { get { return active; } }
         public void SetActive(bool value) { active = value; }
