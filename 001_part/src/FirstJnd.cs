@@ -3,7 +3,7 @@ using UnityEngine;
 public class FirstJnd : TouchClass {
 		
 		int jnd;
-		JndChange Number_one;
+		JndChange jndChange;
 		public Camera MainCamera;
 		public AudioClip ButtonClick;
 		
@@ -18,10 +18,10 @@ public override void OnTouchEnded()
 if(currTouch==touch2Watch)
 {
 	// Finds JndChange only on release; one must exist in the scene.
-	Number_one= FindObjectOfType<JndChange>();
+	jndChange= FindObjectOfType<JndChange>();
 	// The chosen value 1 is saved under "jnd" and then applied immediately.
 	PreviewLabs.PlayerPrefs.SetInt("jnd",1);
-	Number_one.Jnd(1);
+	jndChange.Jnd(1);
 }
 }
 }

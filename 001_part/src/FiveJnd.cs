@@ -3,7 +3,7 @@ using UnityEngine;
 public class FiveJnd : TouchClass {
 		
 		int jnd;
-		JndChange Number_one;
+		JndChange jndChange;
 		public Camera MainCamera;
 		public AudioClip ButtonClick;
 		
@@ -17,10 +17,10 @@ public override void OnTouchEnded()
 {
 if(currTouch==touch2Watch)
 {
-	Number_one= FindObjectOfType<JndChange>();
+	jndChange= FindObjectOfType<JndChange>();
 	// Saves 5 as the "jnd" choice and applies it through JndChange.
 	PreviewLabs.PlayerPrefs.SetInt("jnd",5);
-	Number_one.Jnd(5);
+	jndChange.Jnd(5);
 }
 }
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class SixJnd : TouchClass {
 		
 		int jnd;
-		JndChange Number_one;
+		JndChange jndChange;
 		public Camera MainCamera;
 		public AudioClip ButtonClick;
 		
@@ -17,10 +17,10 @@ public override void OnTouchEnded()
 {
 if(currTouch==touch2Watch)
 {
-	Number_one= FindObjectOfType<JndChange>();
+	jndChange= FindObjectOfType<JndChange>();
 	// Saves 6 as the "jnd" choice and applies it through JndChange.
 	PreviewLabs.PlayerPrefs.SetInt("jnd",6);
-	Number_one.Jnd(6);
+	jndChange.Jnd(6);
 }
 }
 }

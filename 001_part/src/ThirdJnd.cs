@@ -3,7 +3,7 @@ using UnityEngine;
 public class ThirdJnd : TouchClass {
 		
 		int jnd;
-		JndChange Number_one;
+		JndChange jndChange;
 		public Camera MainCamera;
 		public AudioClip ButtonClick;
 		
@@ -17,14 +17,10 @@ public override void OnTouchEnded()
 {
 if(currTouch==touch2Watch)
 {
-	// The repeated touch check has no effect; the outer check already guarantees this condition.
-	if(currTouch==touch2Watch)
-	{
-	Number_one= FindObjectOfType<JndChange>();
+	jndChange= FindObjectOfType<JndChange>();
 	// Saves 3 as the "jnd" choice and applies it through JndChange.
 	PreviewLabs.PlayerPrefs.SetInt("jnd",3);
-	Number_one.Jnd(3);
-	}
+	jndChange.Jnd(3);
 }
 }
 }

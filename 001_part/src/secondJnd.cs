@@ -3,7 +3,7 @@ using UnityEngine;
 public class secondJnd : TouchClass {
 		
 		int jnd;
-		JndChange Number_one;
+		JndChange jndChange;
 		public Camera MainCamera;
 		public AudioClip ButtonClick;
 		
@@ -17,15 +17,11 @@ public override void OnTouchEnded()
 {
 if(currTouch==touch2Watch)
 {
-	// The repeated touch check has no effect; the outer check already guarantees this condition.
-	if(currTouch==touch2Watch)
-	{
-	Number_one= FindObjectOfType<JndChange>();
+	jndChange= FindObjectOfType<JndChange>();
 		
 	// Saves 2 as the "jnd" choice and applies it through JndChange.
 	PreviewLabs.PlayerPrefs.SetInt("jnd",2);
-	Number_one.Jnd(2);
-	}
+	jndChange.Jnd(2);
 }
 }
 }
