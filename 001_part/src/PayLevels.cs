@@ -8,26 +8,26 @@ public class PayLevels : TouchClass {
 
 	[Range(1,6)] public int PayLevel_Numbers;
 	
-	int j;
+	int LevelNumber;
 	public AudioClip ButtonClickUnavailabel;
 	public Texture2D Openlevel;
 	public GameObject Loading;
 	public GoogleMobileAdsDemoScript Adds;
 	// Use this for initialization
 	void Start () {
-	 // With no saved "LevelNumber", j stays 0, so only level 1 can be loaded and no buttons are
-	 // unlocked here.
+	 // With no saved "LevelNumber", the field stays 0, so only level 1 can be loaded and no buttons
+	 // are unlocked here.
 	 if(PreviewLabs.PlayerPrefs.HasKey ("LevelNumber")){
-			 j=  PreviewLabs.PlayerPrefs.GetInt("LevelNumber");
-			if(j>1){
-				// Unlocks buttons 2..j by looking up objects named "2", "3" and so on; for
-				// example, j=4 shows buttons 2, 3 and 4. Each name must exist in the scene or
-				// sprite is null.
-				for (int i = 2; i <= j; i++) {
+			 LevelNumber=  PreviewLabs.PlayerPrefs.GetInt("LevelNumber");
+			if(LevelNumber>1){
+				// Unlocks buttons 2..LevelNumber by looking up objects named "2", "3" and so on;
+				// for example, LevelNumber=4 shows buttons 2, 3 and 4. Each name must exist in the
+				// scene or levelButton is null.
+				for (int i = 2; i <= LevelNumber; i++) {
 					
-					GameObject sprite = GameObject.Find(i.ToString());
-							sprite.SetActive(true);
-							sprite.guiTexture.texture = Openlevel;
+					GameObject levelButton = GameObject.Find(i.ToString());
+							levelButton.SetActive(true);
+							levelButton.guiTexture.texture = Openlevel;
 				}
 			}
 			else{
@@ -83,7 +83,7 @@ public class PayLevels : TouchClass {
 		switch(PayLevel_Numbers)
 	 {
 		 case 1:
-		  // Level 1 is always open and needs no check against j.
+		  // Level 1 is always open and needs no check against LevelNumber.
 		  if(currTouch==touch2Watch)
 		  {
 			  Loading.SetActive(true);
@@ -94,9 +94,9 @@ public class PayLevels : TouchClass {
 		 case 2:
 		  if(currTouch==touch2Watch)
 		  {
-			// j comes from Start, so a level unlocked after this scene loaded is not seen until
-			// the scene reloads.
-			if(j>=2)
+			// LevelNumber comes from Start, so a level unlocked after this scene loaded is not seen
+			// until the scene reloads.
+			if(LevelNumber>=2)
 			{
 				Loading.SetActive(true);
 				sceneBlock.SetActive(false);
@@ -111,7 +111,7 @@ public class PayLevels : TouchClass {
 		 case 3:
 		  if(currTouch==touch2Watch)
 		  {
-			if(j>=3)
+			if(LevelNumber>=3)
 			{
 				Loading.SetActive(true);
 				sceneBlock.SetActive(false);
@@ -126,7 +126,7 @@ public class PayLevels : TouchClass {
 		 case 4:
 		  if(currTouch==touch2Watch)
 		  {
-			if(j>=4)
+			if(LevelNumber>=4)
 			{
 				Loading.SetActive(true);
 				sceneBlock.SetActive(false);
@@ -141,7 +141,7 @@ public class PayLevels : TouchClass {
 		 case 5:
 		  if(currTouch==touch2Watch)
 		  {
-			if(j>=5)
+			if(LevelNumber>=5)
 			{
 				Loading.SetActive(true);
 				sceneBlock.SetActive(false);
@@ -156,7 +156,7 @@ public class PayLevels : TouchClass {
 		 case 6:
 		  if(currTouch==touch2Watch)
 		  {
-			if(j>=6)
+			if(LevelNumber>=6)
 			{
 				Loading.SetActive(true);
 				sceneBlock.SetActive(false);

@@ -32,8 +32,8 @@ public AudioSource Music2;
              // starts no music.
              if (PlayerPrefs.HasKey("MusicCtrl"))
              {
-                 int x = PlayerPrefs.GetInt("MusicCtrl");
-                 if (x == 1)
+                 int musicCtrl = PlayerPrefs.GetInt("MusicCtrl");
+                 if (musicCtrl == 1)
                  {
                      
                      // The isPlaying check reads the copy kept alive from an earlier visit, when
@@ -51,7 +51,7 @@ public AudioSource Music2;
 
 
                  }
-                 else if (x == 2)
+                 else if (musicCtrl == 2)
                  {
                      GameObject kept = GameObject.Find(SalhMusic.name);
                      if (!(kept != null ? kept.audio : Music2).isPlaying)

@@ -6,7 +6,7 @@ public class RightMed : TouchClass {
     public AudioClip ButtonClickEnd;
     public MedalsList MedalsListClass;
 	public GUIText Medinfo;
-     int MaxCarrArray = 3;
+     int MaxMedalsArray = 3;
 	 int i =0;
 	 int Lang;
 	public RTL.NumberFormat NumberFormat = RTL.NumberFormat.LATIN;
@@ -26,7 +26,7 @@ public class RightMed : TouchClass {
 
 	//place on mousedown 
 	public override void OnTouchBeganTouch() {
-		CarAndCarInfo(Lang);
+		MedalsAndMedalsInfo(Lang);
 	}
 	
 	/// <summary>
@@ -34,12 +34,12 @@ public class RightMed : TouchClass {
 	/// previous medal object and showing the next, so MedallsArray needs four entries. At step 3,
 	/// touches do nothing.
 	/// </summary>
-	void CarAndCarInfo(int Lang){
+	void MedalsAndMedalsInfo(int Lang){
 		if(Lang == 1) {
 		// The step is read back from the saved value rather than the field, so the saved value
 		// drives progress.
 		i = PreviewLabs.PlayerPrefs.GetInt("Medals");
-		if (i < MaxCarrArray) {
+		if (i < MaxMedalsArray) {
 			MedalsListClass.MedallsArray[0].SetActive(false);
 			i++; 
 			switch (i) {
@@ -76,7 +76,7 @@ public class RightMed : TouchClass {
 						}
 					} else{
 						i = PreviewLabs.PlayerPrefs.GetInt("Medals");
-		if (i < MaxCarrArray) {
+		if (i < MaxMedalsArray) {
 			MedalsListClass.MedallsArray[0].SetActive(false);
 			i++; 
 			switch (i) {

@@ -19,7 +19,7 @@ public class RightStage : TouchClass
 	/// Used with &lt;=, so a stored 0 to 4 passes and the incremented value runs 1 to 5. Only 1 to
 	/// 4 have a case.
 	/// </summary>
-	private int MaxCarrArray=5;
+	private int MaxStageArray=5;
 	void Start()
 	{
 		// The stage choice is reset to 0 each time the scene starts.
@@ -48,18 +48,18 @@ public class RightStage : TouchClass
 	{
 		if(TouchClass.currTouch == touch2Watch)
 		{
-			CarAndCarInfo(Lang);
+			StageAndStageInfo(Lang);
 			Pop_UP.SetActive(false);
 		}
 	}
 	
-	void CarAndCarInfo(int Lang)
+	void StageAndStageInfo(int Lang)
 	{	
 		
 		if(Lang==1)
 		{
 			i=PlayerPrefs.GetInt("Stage");
-			if(i<=MaxCarrArray)
+			if(i<=MaxStageArray)
 			{
 				// Stage 0 is hidden on every step, because case 1 only shows stage 1.
 				StagesListClass.StageArray[0].SetActive(false);
@@ -125,7 +125,7 @@ public class RightStage : TouchClass
 		i=PlayerPrefs.GetInt("Stage");
 		// The bound is checked before the increment, just as in the Arabic branch, so both
 		// languages stop at stage 4.
-		if(i<=MaxCarrArray)
+		if(i<=MaxStageArray)
 		{
 			StagesListClass.StageArray[0].SetActive(false);
 		i++;
