@@ -111,7 +111,7 @@ public class Bike_Engine : MonoBehaviour
 			CenterOfMass.z = 0;
 		}
 
-		if (Input.GetKeyDown((KeyCode.Space)))
+		if (Input.GetKeyDown(KeyCode.Space))
 		{
 			// Jumping needs at least one wheel on the ground, which stops repeated jumps in mid
 			// air.
@@ -121,13 +121,13 @@ public class Bike_Engine : MonoBehaviour
 			}
 		}
 
-		if ((Application.platform != (RuntimePlatform.IPhonePlayer)) && (Application.platform != (RuntimePlatform.Android)))
+		if ((Application.platform != RuntimePlatform.IPhonePlayer) && (Application.platform != RuntimePlatform.Android))
 		{
 			// With engineProcentage 30, full stick gives 12*30/10 = 36 torque per wheel.
 			FW.motorTorque = 12 * engineProcentage / 10 * Input.GetAxis("Vertical");
 			BW.motorTorque = 12 * engineProcentage / 10 * Input.GetAxis("Vertical");
 		}
-		else if ((Application.platform == (RuntimePlatform.IPhonePlayer)) || (Application.platform == (RuntimePlatform.Android)))
+		else if ((Application.platform == RuntimePlatform.IPhonePlayer) || (Application.platform == RuntimePlatform.Android))
 		{
 			if (ThrottleInformation == "Accelerate")
 			{
@@ -201,11 +201,11 @@ public class Bike_Engine : MonoBehaviour
 		// 1 + 21.25*0.8 = 18; at speed 34 it is about 3.7.
 		maxSteerAngle = 1f + (maxFrontSpeed / 1.6f - currentSpeed / 1.9f) * steerProcentage / 50;
 
-		if ((Application.platform != (RuntimePlatform.IPhonePlayer)) && (Application.platform != (RuntimePlatform.Android)))
+		if ((Application.platform != RuntimePlatform.IPhonePlayer) && (Application.platform != RuntimePlatform.Android))
 		{
 			steerControlSteerAngle = maxSteerAngle * Input.GetAxis("Horizontal");
 		}
-		else if ((Application.platform == (RuntimePlatform.IPhonePlayer)) || (Application.platform == (RuntimePlatform.Android)))
+		else if ((Application.platform == RuntimePlatform.IPhonePlayer) || (Application.platform == RuntimePlatform.Android))
 		{
 			steerControlSteerAngle = maxSteerAngle * steerControl.steerAngle;
 		}

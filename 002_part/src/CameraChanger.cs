@@ -33,7 +33,7 @@ public class CameraChanger : MonoBehaviour
 	{
 		if (CameraCheck)
 		{
-			if (GUI.Button(new Rect(checked(Screen.width / 2 + 50), 10, 150, 50), "Camera: CamIn"))
+			if (GUI.Button(new Rect(Screen.width / 2 + 50, 10, 150, 50), "Camera: CamIn"))
 			{
 				// The outside pair is switched off before the inside pair is switched on, so the
 				// two cameras are never active together.
@@ -44,7 +44,7 @@ public class CameraChanger : MonoBehaviour
 				CameraCheck = false;
 			}
 		}
-		else if (!CameraCheck && GUI.Button(new Rect(checked(Screen.width / 2 + 50), 10, 150, 50), "Camera: CamOut"))
+		else if (!CameraCheck && GUI.Button(new Rect(Screen.width / 2 + 50, 10, 150, 50), "Camera: CamOut"))
 		{
 			CarOut.SetActiveRecursively(true);
 			CamOut.SetActiveRecursively(true);
@@ -55,17 +55,17 @@ public class CameraChanger : MonoBehaviour
 
 		// The accelerometer toggle is shown only on iPhone and Android and writes the static
 		// CarEngine.Accelerometer.
-		if (Application.platform == (RuntimePlatform.IPhonePlayer) || Application.platform == (RuntimePlatform.Android))
+		if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
 		{
 			if (!AccelerometerChanger)
 			{
-				if (GUI.Button(new Rect(checked(Screen.width / 2 + 50), 70, 150, 50), "Accelerometer: ON"))
+				if (GUI.Button(new Rect(Screen.width / 2 + 50, 70, 150, 50), "Accelerometer: ON"))
 				{
 					CarEngine.Accelerometer = true;
 					AccelerometerChanger = true;
 				}
 			}
-			else if (AccelerometerChanger && GUI.Button(new Rect(checked(Screen.width / 2 + 50), 70, 150, 50), "Accelerometer: OFF"))
+			else if (AccelerometerChanger && GUI.Button(new Rect(Screen.width / 2 + 50, 70, 150, 50), "Accelerometer: OFF"))
 			{
 				CarEngine.Accelerometer = false;
 				AccelerometerChanger = false;

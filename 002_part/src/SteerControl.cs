@@ -42,7 +42,7 @@ public class SteerControl : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if ((Application.platform != (RuntimePlatform.IPhonePlayer)) && (Application.platform != (RuntimePlatform.Android)))
+		if ((Application.platform != RuntimePlatform.IPhonePlayer) && (Application.platform != RuntimePlatform.Android))
 		{
 			mousePosition.x = Input.mousePosition.x;
 			mousePosition.y = Input.mousePosition.y;
@@ -83,7 +83,7 @@ public class SteerControl : MonoBehaviour
 				SecondPosition = new Rect(SearchingPosition.x - (SecondPosition.width / 2), (Screen.height - SearchingPosition.y) - (SecondPosition.height / 2), (Screen.width / 10), (Screen.width / 10));
 			}
 		}
-		else if ((Application.platform == (RuntimePlatform.IPhonePlayer)) || (Application.platform == (RuntimePlatform.Android)))
+		else if ((Application.platform == RuntimePlatform.IPhonePlayer) || (Application.platform == RuntimePlatform.Android))
 		{
 			for (int i = 0, n = Input.touchCount; i < n; i++)
 			{
@@ -92,7 +92,7 @@ public class SteerControl : MonoBehaviour
 
 				if (!(Input.GetTouch(i).position.x >= Screen.width / 2 + Screen.width / 4))
 				{
-					if (Input.GetTouch(i).phase == (TouchPhase.Began))
+					if (Input.GetTouch(i).phase == TouchPhase.Began)
 					{
 						TypedPosition.x = Input.GetTouch(i).position.x;
 						TypedPosition.y = Input.GetTouch(i).position.y;
@@ -104,7 +104,7 @@ public class SteerControl : MonoBehaviour
 					SearchingPosition.x = Input.GetTouch(i).position.x;
 					SearchingPosition.y = Input.GetTouch(i).position.y;
 
-					if (Input.GetTouch(i).phase == (TouchPhase.Ended))
+					if (Input.GetTouch(i).phase == TouchPhase.Ended)
 					{
 						TypedPosition.x = -9999;
 						TypedPosition.y = -9999;
@@ -134,12 +134,12 @@ public class SteerControl : MonoBehaviour
 					// bottom left); it holds only while the touch is stationary.
 					if ((!(Input.GetTouch(i).position.x <= (Screen.width) - 150)) && (!(Input.GetTouch(i).position.x >= (Screen.width))) && (!(Input.GetTouch(i).position.y >= (Screen.height) - ((Screen.height) - 150))) && (!(Input.GetTouch(i).position.y <= (Screen.height) - ((Screen.height) - 50))))
 					{
-						if ((Input.GetTouch(i).phase == (TouchPhase.Stationary)))
+						if (Input.GetTouch(i).phase == TouchPhase.Stationary)
 						{
 							ThrottleInformation = "Accelerate";
 						}
 
-						if ((Input.GetTouch(i).phase == (TouchPhase.Ended)))
+						if (Input.GetTouch(i).phase == TouchPhase.Ended)
 						{
 							ThrottleInformation = "StopAccelerating";
 						}
@@ -153,12 +153,12 @@ public class SteerControl : MonoBehaviour
 					// throttle.
 					if ((!(Input.GetTouch(i).position.x <= (Screen.width) - 150)) && (!(Input.GetTouch(i).position.x >= (Screen.width))) && (!(Input.GetTouch(i).position.y >= (Screen.height) - ((Screen.height) - 300))) && (!(Input.GetTouch(i).position.y <= (Screen.height) - ((Screen.height) - 150))))
 					{
-						if ((Input.GetTouch(i).phase == (TouchPhase.Stationary)))
+						if (Input.GetTouch(i).phase == TouchPhase.Stationary)
 						{
 							BrakeInformation = "Brake";
 						}
 
-						if ((Input.GetTouch(i).phase == (TouchPhase.Ended)))
+						if (Input.GetTouch(i).phase == TouchPhase.Ended)
 						{
 							BrakeInformation = "StopBraking";
 						}
@@ -174,7 +174,7 @@ public class SteerControl : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if ((Application.platform == (RuntimePlatform.IPhonePlayer)) || (Application.platform == (RuntimePlatform.Android)))
+		if ((Application.platform == RuntimePlatform.IPhonePlayer) || (Application.platform == RuntimePlatform.Android))
 		{
 			GUI.Button(new Rect(FirstPosition), GUIFingerPrint1, GUIStyle1);
 			GUI.Button(new Rect(SecondPosition), GUIFingerPrint2, GUIStyle1);
@@ -182,7 +182,7 @@ public class SteerControl : MonoBehaviour
 			GUI.RepeatButton(new Rect((Screen.width) - 150, (Screen.height) - 140, 100, 100), GUIThrottle, GUIStyle1);
 			GUI.RepeatButton(new Rect((Screen.width) - 150, (Screen.height) - 290, 100, 100), GUIBrake, GUIStyle1);
 		}
-		else if ((Application.platform != (RuntimePlatform.IPhonePlayer)) && (Application.platform != (RuntimePlatform.Android)))
+		else if ((Application.platform != RuntimePlatform.IPhonePlayer) && (Application.platform != RuntimePlatform.Android))
 		{
 			GUI.Label(new Rect(0, Screen.height - 20, 300, 50), "CONTROL: 'A'W'S'D', ACTION: 'SPACE' AND 'Q'");
 		}
