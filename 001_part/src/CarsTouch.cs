@@ -296,7 +296,7 @@ public class CarsTouch : TouchClass {
 		/// </summary>
 		private void CheakLangNotHaveMoney() { 
 
-		if (Lang == 1) {
+		if (Lang == (int)LanguageDisplay.Arabic) {
 							MarketIconAR.SetActive(true); 
 							Basket.SetActive(false);
 							// Arabic text goes through RTL.GetText with Arabic digits, while
@@ -324,7 +324,7 @@ public class CarsTouch : TouchClass {
 		/// </summary>
 		private void CheakLang_HaveMoney() { 
 
-			if (Lang == 1) {
+			if (Lang == (int)LanguageDisplay.Arabic) {
 							Basket.SetActive(true); 
 							MarketIconAR.SetActive(false);
 							TextInfo.text = RTLService.RTL.GetText("هل تريد الشراء" 

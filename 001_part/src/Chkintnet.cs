@@ -90,12 +90,12 @@ public class Chkintnet : MonoBehaviour {
 			interfaceF.SetActive(true);
 
 			// Lang 2 and unknown values both show English.
-			if (Lang == 1) { 
+			if (Lang == (int)LanguageDisplay.Arabic) { 
 
 			AR.SetActive(true);
 			
 			} 
-			else if (Lang == 2) { 
+			else if (Lang == (int)LanguageDisplay.English) { 
 
 			EN.SetActive(true);
 

@@ -24,7 +24,7 @@ public class ControlPlaySetting : TouchClass
             // whichever runs first decides.
             if (!PlayerPrefs.HasKey("Lang"))
             {
-                PlayerPrefs.SetInt("Lang", 1);
+                PlayerPrefs.SetInt("Lang", (int)LanguageDisplay.Arabic);
                 PlayerPrefs.Flush();
             }
             gameObject.SetActive(false);

@@ -15,10 +15,10 @@ public class LangBar : TouchClass {
 	override public void OnTouchBeganTouch(){
 		switch (Lang) 
 		{
-		case 1:
+		case (int)LanguageDisplay.Arabic:
 			this.touch2Watch = currTouch;
 			break;
-		case 2:
+		case (int)LanguageDisplay.English:
 			this.touch2Watch = currTouch;
 			break;
 		default:
@@ -29,20 +29,20 @@ public class LangBar : TouchClass {
 	override public void OnTouchEnded(){
 		switch (Lang) 
 		{
-		case 1:
+		case (int)LanguageDisplay.Arabic:
 			if (currTouch == touch2Watch)
 			{
-				PlayerPrefs.SetInt("Lang",1);
+				PlayerPrefs.SetInt("Lang",(int)LanguageDisplay.Arabic);
 				// Flushed at once, because other scenes read Lang in Awake.
 				PlayerPrefs.Flush();
 				Aarrow1AR.SetActive(true);
 				Aarrow2EN.SetActive(false);
 			}
 			break;
-		case 2:
+		case (int)LanguageDisplay.English:
 			if (currTouch == touch2Watch)
 			{
-				PlayerPrefs.SetInt("Lang",2);
+				PlayerPrefs.SetInt("Lang",(int)LanguageDisplay.English);
 				PlayerPrefs.Flush();
 				Aarrow2EN.SetActive(true);
 				Aarrow1AR.SetActive(false);
@@ -51,7 +51,7 @@ public class LangBar : TouchClass {
 			break;
 		// Outside 1..2, English is saved without checking the touch.
 		default:
-			PlayerPrefs.SetInt("Lang",2);
+			PlayerPrefs.SetInt("Lang",(int)LanguageDisplay.English);
 			PlayerPrefs.Flush();
 			Aarrow2EN.SetActive(true);
 			Aarrow1AR.SetActive(false);

@@ -25,9 +25,9 @@ public class LangSwitcher : TouchClass
 	{
 		// Writes "Lang", which MeunScriptInGame reads on Start, and flushes so the choice survives
 		// a restart.
-		if(Wat_is_Lang == 1)
+		if(Wat_is_Lang == (int)LanguageDisplay.Arabic)
 		{
-			PreviewLabs.PlayerPrefs.SetInt("Lang", 1);
+			PreviewLabs.PlayerPrefs.SetInt("Lang", (int)LanguageDisplay.Arabic);
 			PreviewLabs.PlayerPrefs.Flush();
 			
 			InterFace_LangAR.SetActive(true);
@@ -36,8 +36,8 @@ public class LangSwitcher : TouchClass
 			// The icon left visible offers the other language.
 			ARicon.SetActive(false);
 			EnIcon.SetActive(true);
-		}else 	if(Wat_is_Lang == 2){
-			PreviewLabs.PlayerPrefs.SetInt("Lang", 2);
+		}else 	if(Wat_is_Lang == (int)LanguageDisplay.English){
+			PreviewLabs.PlayerPrefs.SetInt("Lang", (int)LanguageDisplay.English);
 			PreviewLabs.PlayerPrefs.Flush();
 			
 			InterFace_LangEN.SetActive(true);

@@ -63,7 +63,7 @@ void CarAndCarInfo(int Lang)
 {
 // The Arabic and English branches do the same index steps and differ only in caption text. A new
 // car has to be added to both switches with the same indices.
-if(Lang==1)
+if(Lang==(int)LanguageDisplay.Arabic)
 		{
 	i =  PlayerPrefs.GetInt("Car");
 	// At index 0 there is nothing earlier to step to, so only the end sound plays and nothing else

@@ -37,7 +37,7 @@ public class LeftMed : TouchClass
     {
         // Only 1 selects the Arabic labels; every other value, including an unset key, uses
         // English.
-        if (Lang == 1)
+        if (Lang == (int)LanguageDisplay.Arabic)
         {
             i = PreviewLabs.PlayerPrefs.GetInt("Medals");
             // Zero or a negative value means no earlier bundle, so only the end sound plays and

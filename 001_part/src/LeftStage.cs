@@ -50,7 +50,7 @@ int Lang;//Lang==0 English , Lang==1 Arabic
 
 void StageAndStageInfo(int Lang)
 {
-if(Lang==1)
+if(Lang==(int)LanguageDisplay.Arabic)
 		{
                 // At 0, only the end sound plays. A saved value above 4 plays the click sound but
                 // changes nothing.

@@ -21,10 +21,10 @@ public class LevelsMunLeft : TouchClass {
 		int  Lang = PlayerPrefs.GetInt("Lang");
 		switch (Lang) 
 		{
-		case 1:
+		case (int)LanguageDisplay.Arabic:
 			LeftMunAR.SetActive(true);
 			break;
-		case 2:
+		case (int)LanguageDisplay.English:
 			LeftMunEN.SetActive(true);
 			break;
 		// An unset or unknown language shows the English menu.

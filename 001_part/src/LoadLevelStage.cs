@@ -377,7 +377,7 @@ public class LoadLevelStage : TouchClass
     /// </summary>
     void CheakLangNotHaveMoney()
     {
-        if (Lang == 1)
+        if (Lang == (int)LanguageDisplay.Arabic)
         {
             MarketIconAR.SetActive(true);
             CloseMarket.SetActive(true);
@@ -403,7 +403,7 @@ public class LoadLevelStage : TouchClass
     /// </summary>
     void CheakLang_HaveMoney()
     {
-        if (Lang == 1)
+        if (Lang == (int)LanguageDisplay.Arabic)
         {
             Basket.SetActive(true);
             BasketClose.SetActive(true);

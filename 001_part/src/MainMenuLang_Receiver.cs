@@ -55,14 +55,14 @@ public class MainMenuLang_Receiver : MonoBehaviour
 
             // Only 1 (Arabic) and 2 (English) are handled, so any other stored value leaves both
             // menus as the scene set them.
-            if (Lang == 1)
+            if (Lang == (int)LanguageDisplay.Arabic)
             {
                 MainMenuAR.SetActive(true);
                 MainMenuEN.SetActive(false);
                 // Each menu shows the icon for switching to the other language.
                 EN_Icon.SetActive(true);
             }
-            else if (Lang == 2)
+            else if (Lang == (int)LanguageDisplay.English)
             {
                 MainMenuEN.SetActive(true);
                 MainMenuAR.SetActive(false);
@@ -72,7 +72,7 @@ public class MainMenuLang_Receiver : MonoBehaviour
         else
         {
             // English is the default on the very first run, and it is flushed at once.
-            PlayerPrefs.SetInt("Lang", 2);
+            PlayerPrefs.SetInt("Lang", (int)LanguageDisplay.English);
             MainMenuEN.SetActive(true);
             MainMenuAR.SetActive(false);
             AR_Icon.SetActive(true);

@@ -21,10 +21,10 @@ public class MarketSceneReciver : MonoBehaviour {
 			_D_ollers_Display.text = _D_ollers.ToString();
 		}
 		// A Lang other than 1 or 2 activates neither interface.
-		if(Lang == 1){
+		if(Lang == (int)LanguageDisplay.Arabic){
 			InterfaceArabic.SetActive(true);
 		}
-		if(Lang == 2){
+		if(Lang == (int)LanguageDisplay.English){
 			InterFaceEnglish.SetActive(true);
 		}	    
 	}

@@ -18,7 +18,7 @@ public class MeunScriptInGame : TouchClass
 	{
 		// Value 1 keeps Arabic and hides English; any other stored value keeps English.
 		Lang = PreviewLabs.PlayerPrefs.GetInt("Lang");
-		if(Lang == 1)
+		if(Lang == (int)LanguageDisplay.Arabic)
 		{
 			EN.SetActive(false);
 		} else
@@ -56,7 +56,7 @@ public class MeunScriptInGame : TouchClass
 	public override void OnTouchEnded ()
 	{
 		// The language is applied again on each release, hiding the unused variant.
-		if(Lang == 1)
+		if(Lang == (int)LanguageDisplay.Arabic)
 		{
 			EN.SetActive(false);
 		} else

@@ -15,10 +15,10 @@ public class ReciverMainMun : MonoBehaviour {
 		int IDlang= PreviewLabs.PlayerPrefs.GetInt("Lang");
 		switch(IDlang)
 		{
-		case 1:
+		case (int)LanguageDisplay.Arabic:
 			Arrow1.SetActive(true);	
 			break;
-		case 2:
+		case (int)LanguageDisplay.English:
 			Arrow2.SetActive(true);	
 			break;
 		default :

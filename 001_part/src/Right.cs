@@ -35,7 +35,7 @@ public class Right : TouchClass
 		
 		// Only 1 selects Arabic. Any other value, including the 0 returned for a missing key,
 		// gives English.
-		if(Lang==1)
+		if(Lang==(int)LanguageDisplay.Arabic)
 		{
 			// Arabic text goes through RTLService so it is shaped for right-to-left display, with
 			// digits kept in Western form.
@@ -72,7 +72,7 @@ public class Right : TouchClass
 	
 	void CarAndCarInfo(int Lang)
 	{
-		if(Lang==1)
+		if(Lang==(int)LanguageDisplay.Arabic)
 		{
 			// Here the bound is checked before the increment. A stored 17 becomes 18, which
 			// reaches the default case: the end click plays and nothing is saved.

@@ -17,7 +17,7 @@ public class RightMed : TouchClass {
 			Lang = PreviewLabs.PlayerPrefs.GetInt("Lang");
 		 // Lang 1 gives Arabic captions shaped by RTL with the chosen digit format; any other
 		 // value gives English.
-		 if(Lang == 1) {
+		 if(Lang == (int)LanguageDisplay.Arabic) {
 			 Medinfo.text = RTL.GetText(" 10,000 ميدالية",NumberFormat,true,0);
 		 } else{
 			Medinfo.text = "Tiny bundle 10,000 Medals";
@@ -35,7 +35,7 @@ public class RightMed : TouchClass {
 	/// touches do nothing.
 	/// </summary>
 	void MedalsAndMedalsInfo(int Lang){
-		if(Lang == 1) {
+		if(Lang == (int)LanguageDisplay.Arabic) {
 		// The step is read back from the saved value rather than the field, so the saved value
 		// drives progress.
 		i = PreviewLabs.PlayerPrefs.GetInt("Medals");

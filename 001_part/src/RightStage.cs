@@ -30,7 +30,7 @@ public class RightStage : TouchClass
 		//test lang
 		Lang=PlayerPrefs.GetInt("Lang");
 		
-		if(Lang==1)
+		if(Lang==(int)LanguageDisplay.Arabic)
 		{
 			Stageinfo.text=RTLService.RTL.GetText("صحراء مترامية الأطراف", RTLService.RTL.NumberFormat.Western, false, 0);
 		}
@@ -56,7 +56,7 @@ public class RightStage : TouchClass
 	void StageAndStageInfo(int Lang)
 	{	
 		
-		if(Lang==1)
+		if(Lang==(int)LanguageDisplay.Arabic)
 		{
 			i=PlayerPrefs.GetInt("Stage");
 			if(i<=MaxStageArray)

@@ -9,7 +9,7 @@ public class SOicail : MonoBehaviour {
 	/// </summary>
 	void Awake () {
 	Lang = PreviewLabs.PlayerPrefs.GetInt("Lang");
-		if(Lang == 1){
+		if(Lang == (int)LanguageDisplay.Arabic){
 		TWar.SetActive(true);	
 		}
 		else {

@@ -76,7 +76,7 @@ public class Turbos : TouchClass {
 					
 					AudioSource.PlayClipAtPoint(TurboNomoney, Vector3.zero);
 					// Lang 1 opens the MarketAR panel; any other value opens MarktEN.
-					if(Lang==1)
+					if(Lang==(int)LanguageDisplay.Arabic)
 					{
 					MarketAR.SetActive(true);	
 					}
@@ -108,7 +108,7 @@ public class Turbos : TouchClass {
 				{
 					
 					AudioSource.PlayClipAtPoint(TurboNomoney, Vector3.zero);
-					if(Lang==1)
+					if(Lang==(int)LanguageDisplay.Arabic)
 					{
 					MarketAR.SetActive(true);	
 					}
@@ -140,7 +140,7 @@ public class Turbos : TouchClass {
 				{
 					
 					AudioSource.PlayClipAtPoint(TurboNomoney, Vector3.zero);
-					if(Lang==1)
+					if(Lang==(int)LanguageDisplay.Arabic)
 					{
 					MarketAR.SetActive(true);	
 					}
