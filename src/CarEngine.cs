@@ -31,7 +31,7 @@ public class CarEngine : MonoBehaviour
 	[NonSerialized]public static bool Accelerometer;
 	bool TouchControl;
 	string Touch0;
-	float SteerTouchTime;
+	float SteerTouchAngle;
 	float SteerRotate;
 	float LineX;
 	float rValue;
@@ -157,59 +157,59 @@ public class CarEngine : MonoBehaviour
 		}else
 			if( Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer ){
 			TouchControl = true;
-			int loopVariable = 0;
+			int touchIndex = 0;
 			
 			
 			// Every touch is tested against each on-screen zone, so several buttons can act in the
 			// same frame.
-			while( loopVariable < Input.touchCount ){
+			while( touchIndex < Input.touchCount ){
 				if( ! Accelerometer )if( CameraChanger.CameraCheck ) {
 					// Screen.height - (Screen.height - 150) is simply 150. Touch y counts from the
 					// bottom edge, so this zone is 30 to 150 pixels up.
-					if(( Input.GetTouch(loopVariable).position.x > 20 && 
-						Input.GetTouch(loopVariable).position.x < 170 && 
-						Input.GetTouch(loopVariable).position.y < Screen.height - ( Screen.height - 150) &&
-						Input.GetTouch(loopVariable).position.y > Screen.height - ( Screen.height - 30) ) ||
+					if(( Input.GetTouch(touchIndex).position.x > 20 && 
+						Input.GetTouch(touchIndex).position.x < 170 && 
+						Input.GetTouch(touchIndex).position.y < Screen.height - ( Screen.height - 150) &&
+						Input.GetTouch(touchIndex).position.y > Screen.height - ( Screen.height - 30) ) ||
 						
 						
-						( Input.GetTouch(loopVariable).position.x > 200 && 
-						Input.GetTouch(loopVariable).position.x < 320 && 
-						Input.GetTouch(loopVariable).position.y < Screen.height - ( Screen.height - 150) && 
-						Input.GetTouch(loopVariable).position.y > Screen.height - ( Screen.height - 30) ) ){
+						( Input.GetTouch(touchIndex).position.x > 200 && 
+						Input.GetTouch(touchIndex).position.x < 320 && 
+						Input.GetTouch(touchIndex).position.y < Screen.height - ( Screen.height - 150) && 
+						Input.GetTouch(touchIndex).position.y > Screen.height - ( Screen.height - 30) ) ){
 						
-						if( Input.GetTouch(loopVariable).position.x > 20 )
-							if( Input.GetTouch(loopVariable).position.x < 170 )
-							if( Input.GetTouch(loopVariable).position.y < Screen.height - ( Screen.height - 150 ) )
-							if( Input.GetTouch(loopVariable).position.y > Screen.height - ( Screen.height - 30) ){
-							if( Input.GetTouch(loopVariable).phase == TouchPhase.Stationary ){
+						if( Input.GetTouch(touchIndex).position.x > 20 )
+							if( Input.GetTouch(touchIndex).position.x < 170 )
+							if( Input.GetTouch(touchIndex).position.y < Screen.height - ( Screen.height - 150 ) )
+							if( Input.GetTouch(touchIndex).position.y > Screen.height - ( Screen.height - 30) ){
+							if( Input.GetTouch(touchIndex).phase == TouchPhase.Stationary ){
 								Touch0 = "Stationary";
 								// While held, the angle moves 2.5 degrees per frame toward the
 								// negative limit. It can pass the limit by up to one step.
-								if( SteerTouchTime > - ActualSteerAngle )SteerTouchTime-=(2.5F);
-								FLW.steerAngle = SteerTouchTime;
-								FRW.steerAngle = SteerTouchTime;
+								if( SteerTouchAngle > - ActualSteerAngle )SteerTouchAngle-=(2.5F);
+								FLW.steerAngle = SteerTouchAngle;
+								FRW.steerAngle = SteerTouchAngle;
 							}
 							
-							if( Input.GetTouch(loopVariable).phase == TouchPhase.Ended ){
+							if( Input.GetTouch(touchIndex).phase == TouchPhase.Ended ){
 								Touch0 = "Ended";
-								SteerTouchTime = 0;
+								SteerTouchAngle = 0;
 								FLW.steerAngle = ( 0 );
 								FRW.steerAngle = ( 0 );
 							}
 						}
-						if( Input.GetTouch(loopVariable).position.x > 200 )
-							if( Input.GetTouch(loopVariable).position.x < 320 )
-							if( Input.GetTouch(loopVariable).position.y < Screen.height - ( Screen.height - 150 ) )
-							if( Input.GetTouch(loopVariable).position.y > Screen.height - ( Screen.height - 30) ){
-							if( Input.GetTouch(loopVariable).phase == TouchPhase.Stationary ){
+						if( Input.GetTouch(touchIndex).position.x > 200 )
+							if( Input.GetTouch(touchIndex).position.x < 320 )
+							if( Input.GetTouch(touchIndex).position.y < Screen.height - ( Screen.height - 150 ) )
+							if( Input.GetTouch(touchIndex).position.y > Screen.height - ( Screen.height - 30) ){
+							if( Input.GetTouch(touchIndex).phase == TouchPhase.Stationary ){
 								Touch0 = "Stationary";
-								if( SteerTouchTime < ActualSteerAngle )SteerTouchTime+=(2.5F);
-								FLW.steerAngle = SteerTouchTime;
-								FRW.steerAngle = SteerTouchTime;
+								if( SteerTouchAngle < ActualSteerAngle )SteerTouchAngle+=(2.5F);
+								FLW.steerAngle = SteerTouchAngle;
+								FRW.steerAngle = SteerTouchAngle;
 							}
-							if( Input.GetTouch(loopVariable).phase == TouchPhase.Ended ){
+							if( Input.GetTouch(touchIndex).phase == TouchPhase.Ended ){
 								Touch0 = "Ended";
-								SteerTouchTime = 0;
+								SteerTouchAngle = 0;
 								FLW.steerAngle = ( 0 );
 								FRW.steerAngle = ( 0 );
 							}
@@ -217,36 +217,36 @@ public class CarEngine : MonoBehaviour
 					}
 					
 					
-					else if( Touch0 == "Ended" || Input.GetTouch(loopVariable).phase == TouchPhase.Ended ) {
+					else if( Touch0 == "Ended" || Input.GetTouch(touchIndex).phase == TouchPhase.Ended ) {
 						// A steering touch that slid off its zone ends out here, and the wheels then
 						// return to the centre, 4 degrees a frame, stopping at 0.
 						Touch0 = "Ended";
-						if( SteerTouchTime > 0 )
+						if( SteerTouchAngle > 0 )
 						{
-							SteerTouchTime-=Mathf.Min( 4.0F, SteerTouchTime );
-							FLW.steerAngle = SteerTouchTime;
-							FRW.steerAngle = SteerTouchTime;
+							SteerTouchAngle-=Mathf.Min( 4.0F, SteerTouchAngle );
+							FLW.steerAngle = SteerTouchAngle;
+							FRW.steerAngle = SteerTouchAngle;
 						}
-						if( SteerTouchTime < 0 )
+						if( SteerTouchAngle < 0 )
 						{
-							SteerTouchTime+=Mathf.Min( 4.0F, -SteerTouchTime );
-							FLW.steerAngle = SteerTouchTime;
-							FRW.steerAngle = SteerTouchTime;
+							SteerTouchAngle+=Mathf.Min( 4.0F, -SteerTouchAngle );
+							FLW.steerAngle = SteerTouchAngle;
+							FRW.steerAngle = SteerTouchAngle;
 						}
 					}
 				}else{
 					if( ! CameraChanger.CameraCheck )if( Screen.width < 9999 ) 
-						if( Input.GetTouch(loopVariable).position.x > Screen.width / 2 - ( 100 + Screen.height / 2.4F) )
-					if( Input.GetTouch(loopVariable).position.x < Screen.width / 2 -(-50 + Screen.height / 2.4F) + (130+ Screen.height / 2.5F))
-					if( Input.GetTouch(loopVariable).position.y >0 )
-					if( Input.GetTouch(loopVariable).position.y < Screen.height - ( Screen.height - 200 ) ){
+						if( Input.GetTouch(touchIndex).position.x > Screen.width / 2 - ( 100 + Screen.height / 2.4F) )
+					if( Input.GetTouch(touchIndex).position.x < Screen.width / 2 -(-50 + Screen.height / 2.4F) + (130+ Screen.height / 2.5F))
+					if( Input.GetTouch(touchIndex).position.y >0 )
+					if( Input.GetTouch(touchIndex).position.y < Screen.height - ( Screen.height - 200 ) ){
 						// LineX only decides which half of the wheel area was touched. Its sign
 						// picks the direction of SteerRotate.
-						LineX = -( Screen.width / 2 - (-115 + Screen.height / 2.4F) - Input.GetTouch(loopVariable).position.x + 125 ) / 2 ;
+						LineX = -( Screen.width / 2 - (-115 + Screen.height / 2.4F) - Input.GetTouch(touchIndex).position.x + 125 ) / 2 ;
 						// Touch height sets the rotation. At y 100 it is -37, which gives a wheel
 						// angle of about 8.2 on the next lines.
-						if( LineX > 0 )SteerRotate =  -77 + Input.GetTouch(loopVariable).position.y  / 2.5F;
-						if( LineX < 0 )SteerRotate = 77 - Input.GetTouch(loopVariable).position.y  / 2.5F;
+						if( LineX > 0 )SteerRotate =  -77 + Input.GetTouch(touchIndex).position.y  / 2.5F;
+						if( LineX < 0 )SteerRotate = 77 - Input.GetTouch(touchIndex).position.y  / 2.5F;
 						Vector3 wheelSteerAngles = WheelSteer.transform.localEulerAngles;
 						wheelSteerAngles.x = SteerRotate;
 						WheelSteer.transform.localEulerAngles = wheelSteerAngles;
@@ -259,10 +259,10 @@ public class CarEngine : MonoBehaviour
 				}
 				
 				
-				if( Input.GetTouch(loopVariable).position.x > Screen.width - 150 )
-					if( Input.GetTouch(loopVariable).position.x < Screen.width )
-					if( Input.GetTouch(loopVariable).position.y < Screen.height - ( Screen.height - 150 ) )
-					if( Input.GetTouch(loopVariable).position.y > Screen.height - ( Screen.height - 50 ) ){
+				if( Input.GetTouch(touchIndex).position.x > Screen.width - 150 )
+					if( Input.GetTouch(touchIndex).position.x < Screen.width )
+					if( Input.GetTouch(touchIndex).position.y < Screen.height - ( Screen.height - 150 ) )
+					if( Input.GetTouch(touchIndex).position.y > Screen.height - ( Screen.height - 50 ) ){
 					// The gas zone drives forward when Rear is true and backward when it is false,
 					// using the same magnitude.
 					if( Rear ){
@@ -283,11 +283,11 @@ public class CarEngine : MonoBehaviour
 				}
 				
 				
-				if( Input.GetTouch(loopVariable).position.x > Screen.width - 150 )
-					if( Input.GetTouch(loopVariable).position.x < Screen.width )
-					if( Input.GetTouch(loopVariable).position.y < Screen.height - ( Screen.height - 300 ) )
-					if( Input.GetTouch(loopVariable).position.y > Screen.height - ( Screen.height - 150 ) ){
-					if( Input.GetTouch(loopVariable).phase == TouchPhase.Stationary ){
+				if( Input.GetTouch(touchIndex).position.x > Screen.width - 150 )
+					if( Input.GetTouch(touchIndex).position.x < Screen.width )
+					if( Input.GetTouch(touchIndex).position.y < Screen.height - ( Screen.height - 300 ) )
+					if( Input.GetTouch(touchIndex).position.y > Screen.height - ( Screen.height - 150 ) ){
+					if( Input.GetTouch(touchIndex).phase == TouchPhase.Stationary ){
 						
 						CarRearLight.renderer.sharedMaterials[5].SetColor( "_Paint_tone", Color.red );
 						// The brake holds 30 only while the touch is stationary. When it ends the
@@ -296,7 +296,7 @@ public class CarEngine : MonoBehaviour
 						FRW.brakeTorque = 30;
 					}
 					
-					if( Input.GetTouch(loopVariable).phase == TouchPhase.Ended )
+					if( Input.GetTouch(touchIndex).phase == TouchPhase.Ended )
 					{
 						
 						CarRearLight.renderer.sharedMaterials[5].SetColor( "_Paint_tone", Color.grey );
@@ -308,18 +308,18 @@ public class CarEngine : MonoBehaviour
 				// direction only once.
 				if( Rear ){
 					
-					if( Input.GetTouch(loopVariable).position.x > Screen.width / 2 + 160 )
-						if( Input.GetTouch(loopVariable).position.x < Screen.width / 2 + 260 )
-						if( Input.GetTouch(loopVariable).position.y < Screen.height - ( Screen.height - 150 ) )
-						if( Input.GetTouch(loopVariable).position.y > Screen.height - ( Screen.height - 30 ) )
-						if( Input.GetTouch(loopVariable).phase == TouchPhase.Began )Rear = false;
+					if( Input.GetTouch(touchIndex).position.x > Screen.width / 2 + 160 )
+						if( Input.GetTouch(touchIndex).position.x < Screen.width / 2 + 260 )
+						if( Input.GetTouch(touchIndex).position.y < Screen.height - ( Screen.height - 150 ) )
+						if( Input.GetTouch(touchIndex).position.y > Screen.height - ( Screen.height - 30 ) )
+						if( Input.GetTouch(touchIndex).phase == TouchPhase.Began )Rear = false;
 				}else
-					if( Input.GetTouch(loopVariable).position.x > Screen.width / 2 + 160 )
-					if( Input.GetTouch(loopVariable).position.x < Screen.width / 2 + 260 )
-					if( Input.GetTouch(loopVariable).position.y < Screen.height - ( Screen.height - 150 ) )
-					if( Input.GetTouch(loopVariable).position.y > Screen.height - ( Screen.height - 30 ) )
-					if( Input.GetTouch(loopVariable).phase == TouchPhase.Began )Rear = true;
-				loopVariable++;
+					if( Input.GetTouch(touchIndex).position.x > Screen.width / 2 + 160 )
+					if( Input.GetTouch(touchIndex).position.x < Screen.width / 2 + 260 )
+					if( Input.GetTouch(touchIndex).position.y < Screen.height - ( Screen.height - 150 ) )
+					if( Input.GetTouch(touchIndex).position.y > Screen.height - ( Screen.height - 30 ) )
+					if( Input.GetTouch(touchIndex).phase == TouchPhase.Began )Rear = true;
+				touchIndex++;
 			}
 		}
 		
