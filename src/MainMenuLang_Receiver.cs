@@ -30,20 +30,17 @@ public class MainMenuLang_Receiver : MonoBehaviour
            {
                if (PlayerPrefs.HasKey("_D_ollers"))
              {
+                 Medals = PlayerPrefs.GetInt("_D_ollers");
+                 // A balance above five million is reset to 0 and "Bad" is set to 1; the limit
+                 // is compared as a double.
+                 if (Medals > 5e6)
                  {
-                     Medals = PlayerPrefs.GetInt("_D_ollers");
-                     // A balance above five million is reset to 0 and "Bad" is set to 1; the limit
-                     // is compared as a double.
-                     if (Medals > 5e6)
-                     {
-                         PlayerPrefs.SetInt("_D_ollers", 0);
-                         PlayerPrefs.SetInt("Bad", 1);
-                     }
-                     // Marks the check as done so it runs once per install; it is not flushed
-                     // here.
-                     PlayerPrefs.SetInt("First", 0);
-
+                     PlayerPrefs.SetInt("_D_ollers", 0);
+                     PlayerPrefs.SetInt("Bad", 1);
                  }
+                 // Marks the check as done so it runs once per install; it is not flushed
+                 // here.
+                 PlayerPrefs.SetInt("First", 0);
              }
            }
           
@@ -92,15 +89,13 @@ public class MainMenuLang_Receiver : MonoBehaviour
     {
         if (GameObject.Find("ArtistOneMusic") != null)
         {
-            GameObject Musics = GameObject.Find("ArtistOneMusic");
-            Musics.SetActive(false);
+            GameObject.Find("ArtistOneMusic").SetActive(false);
         }
 
 
         if (GameObject.Find("ArtistTwoMusic") != null)
         {
-            GameObject Musics = GameObject.Find("ArtistTwoMusic");
-            Musics.SetActive(false);
+            GameObject.Find("ArtistTwoMusic").SetActive(false);
         }
     }
 }
