@@ -19,7 +19,7 @@ public class ReciverController_FreeMod : MonoBehaviour
     public GUIText Turbo1Text;
     public GUIText Turbo2Text;
     public GUIText Turbo3Text;
-    private  Drivetrain Automatic;
+    private  Drivetrain drivetrain;
     private int Gear;
     public GameObject Geargameobject;
     [HideInInspector()]
@@ -90,22 +90,22 @@ public class ReciverController_FreeMod : MonoBehaviour
 
     void Start()
     {
-        Automatic = FindObjectOfType<Drivetrain>();
+        drivetrain = FindObjectOfType<Drivetrain>();
         // Gear 1 and the unset value 0 both mean automatic; only 2 turns on manual and shows the
         // gear control.
         if (Gear == 1)
         {
-            Automatic.automatic = true;
+            drivetrain.automatic = true;
         }
         else if (Gear == 2)
         {
-            Automatic.automatic = false;
+            drivetrain.automatic = false;
             Geargameobject.SetActive(true);
             
         }
         else
         {
-            Automatic.automatic = true;  
+            drivetrain.automatic = true;  
         }
     }
     // Ai select in game start 
