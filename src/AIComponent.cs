@@ -129,8 +129,4 @@ public class AIComponent : MonoBehaviour
         yield return new WaitForSeconds(3F);
         MainCarCollider.transform.tag = "AvoidMe";
     }
-    
-    public virtual void Main()
-    {
-    }
 }

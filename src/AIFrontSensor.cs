@@ -112,8 +112,4 @@ public class AIFrontSensor : MonoBehaviour
             DetectedObject = "zero obstacles";
         }
     }
-    
-    public virtual void Main()
-    {
-    }
 }
